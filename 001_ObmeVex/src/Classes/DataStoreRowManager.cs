@@ -1,12 +1,9 @@
 #region Using Directives
 
-using QUANOZO.DataProvider;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using ObmeVex.Classes;
-using TELVARENOffice;
-using TELVARENAddInUtilities;
 #endregion
 
 namespace ObmeVex.Classes
