@@ -205,7 +205,7 @@ namespace ObmeVex.Classes
                     {
                         oSourceTableSchema.Clear();
                         _ColumnCount = 0;
-                        if (odcFileSelected.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.TableName)
+                        if (odcFileSelected.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.SingleTable)
                         {
                             try
                             {
@@ -234,22 +234,22 @@ namespace ObmeVex.Classes
                                         if (columnDataType == Convert.ToInt32(AddInUtilities.SQLType.SQL_TINYINT) &&
                                                 oleDbDataReader["TypeName"].ToString().ToUpper().IndexOf("UNSIGNED ") > -1)
                                         {
-                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_TINYINT_CONNX);
+                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_TINYINT_QUANOZO);
                                         }
                                         else if (columnDataType == Convert.ToInt32(AddInUtilities.SQLType.SQL_SMALLINT) &&
                                                 oleDbDataReader["TypeName"].ToString().ToUpper().IndexOf("UNSIGNED ") > -1)
                                         {
-                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_SMALLINT_CONNX);
+                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_SMALLINT_QUANOZO);
                                         }
                                         else if (columnDataType == Convert.ToInt32(AddInUtilities.SQLType.SQL_INTEGER) &&
                                                 oleDbDataReader["TypeName"].ToString().ToUpper().IndexOf("UNSIGNED ") > -1)
                                         {
-                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_INTEGER_CONNX);
+                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_INTEGER_QUANOZO);
                                         }
                                         else if (columnDataType == Convert.ToInt32(AddInUtilities.SQLType.SQL_BIGINT) &&
                                                 oleDbDataReader["TypeName"].ToString().ToUpper().IndexOf("UNSIGNED ") > -1)
                                         {
-                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_BIGINT_CONNX);
+                                            columnDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_BIGINT_QUANOZO);
                                         }
 
                                         oSourceTableSchema.AddColumn(nColNum, oleDbDataReader["ColumnName"].ToString(), columnDataType);
@@ -342,7 +342,7 @@ namespace ObmeVex.Classes
 
                                         if (isSQLServerDrivenDataSource)
                                         {
-                                            iDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_TINYINT_CONNX);
+                                            iDataType = Convert.ToInt32(AddInUtilities.SQLType.SQL_UNSIGNED_TINYINT_QUANOZO);
                                         }
                                     }
                                     oSourceTableSchema.AddColumn(nColNum, schemaRow["ColumnName"].ToString(), iDataType);
@@ -707,8 +707,8 @@ namespace ObmeVex.Classes
 
         /// <summary>
         /// A SELECT can be edited only when the CONNX statistics output names exactly one base
-        /// table with no aggregates and no opaque view. The table name comes from the four-part
-        /// column name with the third part left out: a.b.c.d gives a.b.d. Any exception gives
+        /// table with no aggregates and no opaque view. The table name is the four-part column
+        /// name without its last part, the column: a.b.c.d gives a.b.c. Any exception gives
         /// false.
         /// </summary>
         public bool ODCFileCanBeUsedForEdit(string connectionString, string commandText, 
@@ -766,7 +766,7 @@ namespace ObmeVex.Classes
                                     string[] sColValues = sColValue.Split(new char[] {'.'});
                                     if (sColValues.Length == 4)
                                     {
-                                        tableNameThatCanBeUsedForEdit = sColValues[0] + "." + sColValues[1] + "." + sColValues[3];
+                                        tableNameThatCanBeUsedForEdit = sColValues[0] + "." + sColValues[1] + "." + sColValues[2];
                                         boolReturn = true;
                                     }
                                     else

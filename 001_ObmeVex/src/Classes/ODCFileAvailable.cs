@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Data.Odbc;
 using Microsoft.Win32;
 using System.Security.Permissions;
 using System.Timers;
 
-using Microsoft.Office.Tools;
-using Microsoft.Office.Tools.Excel;
 
 using System.Windows.Forms;
 
