@@ -8,7 +8,7 @@ namespace CustomControls
 	/// <summary>
 	/// Form to select and configure CONNX functions and syntax elements for inclusion in WHERE clauses, etc.
 	/// </summary>
-	public partial class CONNXExpressionBuilder: System.Windows.Forms.Form
+	public partial class QUANOZOExpressionBuilder: System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Builds the in-memory catalogue of functions that the expression builder offers. Each row

@@ -269,7 +269,7 @@ namespace CustomControls
                     string strExpression = this.txtExpression.Text.ToUpper();
                     foreach (DataRow dr in m_dtblSearchChars.Rows)
                     {
-                        if (!(bool)dr[ParseTable_Deleted] && ((int)dr[ParseTable_CharType] == (int)SearchChar.SINGLEQUOTE))
+                        if ((int)dr[ParseTable_CharType] == (int)SearchChar.SINGLEQUOTE)
                         {
                             int nStart = (int)dr[ParseTable_Location];
                             int nEnd = (int)dr[ParseTable_MatchLocation];
@@ -818,13 +818,16 @@ namespace CustomControls
             string strExpressionCheck = txtExpression.Text;
             foreach (DataRow dr in dtblChars.Rows)
             {
-                if (!(bool)dr[ParseTable_Deleted])
+                // Quote rows are marked deleted, so they are taken whatever that flag says.
+                if (!(bool)dr[ParseTable_Deleted] || (int)dr[ParseTable_CharType] == (int)SearchChar.SINGLEQUOTE)
                 {
                     int nLoc1st = (int)dr[ParseTable_Location];
                     int nLoc2nd = (int)dr[ParseTable_MatchLocation];
-                    // Only parentheses nested inside the function call are masked; their commas
-                    // become 'x' with the same length, so positions still match the real text.
-                    if ((nLocOfOpenParen < nLoc1st) && ((int)dr[ParseTable_CharType] == (int)SearchChar.POPENCHAR))
+                    // Parentheses nested inside the function call and quoted strings are masked;
+                    // their commas become 'x' with the same length, so positions still match the
+                    // real text.
+                    if ((nLocOfOpenParen < nLoc1st) && (((int)dr[ParseTable_CharType] == (int)SearchChar.POPENCHAR) ||
+                        ((int)dr[ParseTable_CharType] == (int)SearchChar.SINGLEQUOTE && nLoc1st < nLoc2nd)))
                     {
                         string strLeftOfCloseParen = strExpressionCheck.Substring(0, nLoc1st);
                         string strRightOfCloseParen = strExpressionCheck.Substring(nLoc2nd);

@@ -409,21 +409,21 @@ namespace CustomControls
             string text = this.txtExpression.Text;
             foreach (DataRow row in dtblChars.Rows)
             {
-                if (!((bool) row["Deleted"]))
+                if (!((bool) row["Deleted"]) || (0 == ((int) row["CharType"])))
                 {
                     int num = (int) row["Location"];
                     int num2 = (int) row["MatchLocation"];
                     if (nLocOfOpenParen < num)
                     {
-                        if (1 != ((int) row["CharType"]))
+                        if ((1 != ((int) row["CharType"])) && ((0 != ((int) row["CharType"])) || (num2 < num)))
                         {
                             continue;
                         }
                         string str = text.Substring(0, num);
                         string str2 = text.Substring(num2);
                         string str3 = text.Substring(num, num2 - num);
-                        // Commas inside nested parentheses after the function's own paren become
-                        // "x", so the split below yields only top-level arguments. The replacement
+                        // Commas inside nested parentheses and quoted strings after the function's
+                        // own paren become "x", so the split below yields only top-level arguments. The replacement
                         // keeps the length, so offsets found in this masked text still index
                         // txtExpression.Text, which is what the substrings below read.
                         text = str + str3.Replace(",", "x") + str2;
@@ -588,7 +588,7 @@ namespace CustomControls
             string str = this.txtExpression.Text.ToUpper();
             foreach (DataRow row in this.m_dtblSearchChars.Rows)
             {
-                if ((!((bool) row["Deleted"]) && (0 == ((int) row["CharType"]))) && (((int) row["Location"]) < ((int) row["MatchLocation"])))
+                if ((0 == ((int) row["CharType"])) && (((int) row["Location"]) < ((int) row["MatchLocation"])))
                 {
                     int num2 = (int) row["Location"];
                     int num3 = (int) row["MatchLocation"];

@@ -52,6 +52,12 @@ namespace CustomControls
     private const int ParseTable_TypeOpenParen = 1;
     private const int ParseTable_TypeCloseParen = 2;
     private const int ParseTable_TypeComma = 3;
+    private enum SearchChar
+    {
+      SINGLEQUOTE = ParseTable_TypeSingleQuote,
+      POPENCHAR = ParseTable_TypeOpenParen,
+      PCLOSECHAR = ParseTable_TypeCloseParen
+    }
     private const int ParseTable_MatchLocationNone = -1;
     private const int ParseTable_MatchIndexNone = -1;
     private const string ParseTable_Quote = "'";
@@ -218,7 +224,7 @@ namespace CustomControls
         // unnamed node is added instead.
         this.treeColumnsAvailable.Nodes.Add(tableNode);
         this.treeColumnsAvailable.ExpandAll();
-        this.BuildQUANOZOFunctionsTable();
+        this.BuildCONNXFunctionsTable();
         this.btnMoreValuesInFunctionArgumentsGrid.Enabled = false;
         this.GetQUANOZOFunctions();
         this.CreateDataTables();
@@ -227,7 +233,7 @@ namespace CustomControls
         this.ParseExpression();
         // Selects the expression up to its " AS alias" part, so typing replaces the expression but
         // leaves the alias.
-        this.txtExpression.Select(0, this.IndexOfASAliasInExpressionText());
+        this.txtExpression.Select(0, Math.Max(0, this.IndexOfASAliasInExpressionText()));
         this.txtAlias.Enabled = this.m_blnAliasEnabled;
       }
       catch (Exception ex)
