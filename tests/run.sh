@@ -5,8 +5,10 @@ cd "$(dirname "$0")/.."
 dotnet build CONNX.slnx -nologo -v q || exit 1
 runner=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 result=tests/bin/results.xml
-export MONO_IOMAP=all
-timeout 900 xvfb-run -a mono --debug "$runner" tests/bin/Debug/net48/ObmeVex.Tests.dll -noshadow -parallel none -xml "$result" "$@"
+# The tests' own home (My Data Sources, the user registry) and machine registry.
+scratch=$(mktemp -d)
+mkdir -p "$scratch/machine"
+HOME="$scratch" MONO_REGISTRY_PATH="$scratch/machine" timeout 900 xvfb-run -a mono --debug "$runner" tests/bin/Debug/net48/ObmeVex.Tests.dll -noshadow -parallel none -xml "$result" "$@"
 code=$?
 python3 - "$result" <<'PY'
 import sys, xml.etree.ElementTree as ET

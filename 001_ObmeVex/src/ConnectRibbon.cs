@@ -3,10 +3,8 @@ using System.Windows.Forms;
 using Excel = Microsoft.Office.Interop.Excel;
 using Office = Microsoft.Office.Core;
 using Microsoft.Office.Tools.Ribbon;
-using ConnxConnection = CONNX.DataProvider.ConnxConnection;
 using ObmeVex.Forms;
 using ObmeVex.Classes;
-using ObmeVex.Classes.ADOWraper;
 using CNXLicense;
 using System.Data.SqlTypes;
 

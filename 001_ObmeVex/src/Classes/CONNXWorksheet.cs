@@ -1,4 +1,4 @@
-using AddInUtilities;
+using static ObmeVex.Classes.AddInUtilities;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -24,6 +24,7 @@ namespace ObmeVex.Classes
         ODCFileAvailable _odcFileSelectedInThisSheet;
         string _WorksheetODCFriendlyName = "";
         bool _WorksheetConnectionInSavedList = false;
+        bool _WorksheetEventsJoined = false;
 
         public CONNXWorksheet(Excel.Worksheet excelWorksheet)
         {
@@ -61,6 +62,20 @@ namespace ObmeVex.Classes
             this._LastRowIndex = this._DataAccess.RowCount + 1 + 1;
 
             return returnValue;
+        }
+
+        /// <summary>
+        /// Raised when the sheet has been loaded for editing; from then on its selection and cell
+        /// changes are tracked. The events are joined once, however often editing is enabled.
+        /// </summary>
+        public void Worksheet_EditDataEnabled(object sender, EventArgs e)
+        {
+            if (!_WorksheetEventsJoined)
+            {
+                this._ExcelWorksheet.SelectionChange += new Excel.DocEvents_SelectionChangeEventHandler(WorkSheet_SelectionChange);
+                this._ExcelWorksheet.Change += new Excel.DocEvents_ChangeEventHandler(EditingWorksheet_Change);
+                _WorksheetEventsJoined = true;
+            }
         }
 
         private void WorkSheet_SelectionChange(Excel.Range target)

@@ -5,9 +5,9 @@ namespace ObmeVex.Classes
 {
     public class QUANOZOWorksheetManager
     {
-        private List<QUANOZOWorksheet> _CNXWorksheets = new List<QUANOZOWorksheet>();
+        private List<CONNXWorksheet> _CNXWorksheets = new List<CONNXWorksheet>();
         private int LastWorkSheetIDUsed = -1;
-        public QUANOZOWorksheet CurrentQUANOZOWorksheet = null;
+        public CONNXWorksheet CurrentQUANOZOWorksheet = null;
 
         public QUANOZOWorksheetManager()
         {
@@ -44,7 +44,7 @@ namespace ObmeVex.Classes
                 //clean list first
                 for (int i = _CNXWorksheets.Count-1; i > -1 ; i--)
                 {
-                    QUANOZOWorksheet wks = _CNXWorksheets[i];
+                    CONNXWorksheet wks = _CNXWorksheets[i];
                     bool somethingWrong = false;
                     // Reading the name is the liveness probe: a wrapped tab that was deleted or
                     // closed throws here, and that entry is then dropped.
@@ -97,7 +97,7 @@ namespace ObmeVex.Classes
             //clean list first
             for (int i = _CNXWorksheets.Count - 1; i > -1; i--)
             {
-                QUANOZOWorksheet wks = _CNXWorksheets[i];
+                CONNXWorksheet wks = _CNXWorksheets[i];
                 bool somethingWrong = false;
                 try
                 {
@@ -135,7 +135,7 @@ namespace ObmeVex.Classes
             // The counter is bumped on every add but is not passed to the new entry or read
             // anywhere in this class.
             LastWorkSheetIDUsed = LastWorkSheetIDUsed + 1;
-            QUANOZOWorksheet newItem = new QUANOZOWorksheet(excelWorksheet);
+            CONNXWorksheet newItem = new CONNXWorksheet(excelWorksheet);
             CurrentQUANOZOWorksheet = newItem;
             _CNXWorksheets.Add(newItem);
         }
@@ -146,10 +146,10 @@ namespace ObmeVex.Classes
             //something has been added already, we just want to be safe.
 
             bool foundName = false;
-            QUANOZOWorksheet foundCNXWorksheet = null;
+            CONNXWorksheet foundCNXWorksheet = null;
             // This matches by name, so if two entries share a name only the first one found is
             // removed.
-            foreach (QUANOZOWorksheet ws in _CNXWorksheets)
+            foreach (CONNXWorksheet ws in _CNXWorksheets)
             {
                 if (ws.ExcelWorksheetName == worksheetName)
                 {
@@ -180,7 +180,7 @@ namespace ObmeVex.Classes
         {
             bool foundName = false;
 
-            foreach (QUANOZOWorksheet ws in _CNXWorksheets)
+            foreach (CONNXWorksheet ws in _CNXWorksheets)
             {
                 if (ws.ExcelWorksheetName == worksheetName)
                 {
@@ -197,7 +197,7 @@ namespace ObmeVex.Classes
         /// </summary>
         public void MarkWorksheetsSavedSuccessfully()
         {
-            foreach (QUANOZOWorksheet ws in _CNXWorksheets)
+            foreach (CONNXWorksheet ws in _CNXWorksheets)
             {
                 if (!ws.WorksheetConnectionInSavedList)
                 {
@@ -214,7 +214,7 @@ namespace ObmeVex.Classes
         {
             bool worksheetsWithChanges = false;
 
-            foreach (QUANOZOWorksheet ws in _CNXWorksheets)
+            foreach (CONNXWorksheet ws in _CNXWorksheets)
             {
                 if (ws.WorkSheetHasUncommittedChanges())
                 {

@@ -116,7 +116,7 @@ namespace ObmeVex.Forms
                 string oDCFullFilePath = this.txtFileNameOfODC.Text;
                 if (m_blnFullFileNameInTextBox == false)
                 {
-                    oDCFullFilePath = m_UserMyDataSourcesLocation + @"\" + oDCFullFilePath;
+                    oDCFullFilePath = Path.Combine(m_UserMyDataSourcesLocation, oDCFullFilePath);
                 }
                 return oDCFullFilePath;
             }
@@ -380,7 +380,7 @@ namespace ObmeVex.Forms
                 string sFullODCNameSaveTo = txtFileNameOfODC.Text;
                 if (m_blnFullFileNameInTextBox == false)
                 {
-                    sFullODCNameSaveTo = m_UserMyDataSourcesLocation + @"\" + sFullODCNameSaveTo;
+                    sFullODCNameSaveTo = Path.Combine(m_UserMyDataSourcesLocation, sFullODCNameSaveTo);
                 }
                 //if the opened file is the saved file, we dont need to confirm overwrite
                 if (m_sLastFileAndLocationFromOpenODCFileDialog.Length == 0 || (m_sLastFileAndLocationFromOpenODCFileDialog.Length > 0 && m_sLastFileAndLocationFromOpenODCFileDialog != sFullODCNameSaveTo))
@@ -441,7 +441,7 @@ namespace ObmeVex.Forms
                 string oDCFullFilePath = this.txtFileNameOfODC.Text;
                 if (m_blnFullFileNameInTextBox == false)
                 {
-                    oDCFullFilePath = m_UserMyDataSourcesLocation + @"\" + oDCFullFilePath;
+                    oDCFullFilePath = Path.Combine(m_UserMyDataSourcesLocation, oDCFullFilePath);
                 }
                 string saveContents = ObmeVex.Properties.Resources.CONNXODCTemplate;
 
@@ -571,7 +571,7 @@ namespace ObmeVex.Forms
                     }
                     m_blnLoadingComboBox = false;
 
-                    if (_ExistingODCFileAvailable.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.TableLink)
+                    if (_ExistingODCFileAvailable.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.SingleTable)
                     {
                         // Row selection must come after the refill, because FillTablesDataGridView
                         // clears the selection. A table hidden by the system-table setting is not
@@ -630,7 +630,7 @@ namespace ObmeVex.Forms
             {
                 txtDataDictionaryLocation.Text = oFD.FileName;
                 string sCDDFolder = oFD.FileName;
-                int iLocation = sCDDFolder.LastIndexOf('\\');
+                int iLocation = sCDDFolder.LastIndexOf(Path.DirectorySeparatorChar);
                 if (iLocation > -1 && iLocation < sCDDFolder.Length)
                 {
                     sCDDFolder = sCDDFolder.Substring(0, iLocation);
@@ -1143,7 +1143,7 @@ namespace ObmeVex.Forms
         {
             string dataSourceName = txtDataDictionaryLocation.Text;
             // strip off path till CDD file
-            int iLastBackSlashLoc = dataSourceName.LastIndexOf('\\');
+            int iLastBackSlashLoc = dataSourceName.LastIndexOf(Path.DirectorySeparatorChar);
             string lastThreeChars;
             if (iLastBackSlashLoc > -1)
             {
@@ -1155,7 +1155,7 @@ namespace ObmeVex.Forms
                     if (lastThreeChars == ".CDD")
                     {
                         // Example: C:\Dicts\My Dict.cdd gives "My Dict", which becomes "My_Dict"
-                        // below. A name with no backslash keeps its extension, so main.cdd becomes
+                        // below. A name with no folder separator keeps its extension, so main.cdd becomes
                         // "main_cdd".
                         dataSourceName = dataSourceName.Remove(dataSourceName.Length - 4);
                     }
@@ -1186,7 +1186,7 @@ namespace ObmeVex.Forms
 
             // SpecialFolder.Personal is the user's Documents folder.
             string myDocs = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-            m_UserMyDataSourcesLocation = myDocs + @"\My Data Sources";
+            m_UserMyDataSourcesLocation = Path.Combine(myDocs, "My Data Sources");
 
             if (Directory.Exists(m_UserMyDataSourcesLocation) == false)
             {
@@ -1343,7 +1343,7 @@ namespace ObmeVex.Forms
                 object regInst32Location = Registry.GetValue(RegistryKeyPath.HLMCONNXWow3264, RegistryKeyName.QUANOZOInstall32Location, "");
                 if (regInst32Location != null)
                 {
-                    m_sLastCDDOpenedLocation = regInst32Location.ToString() + @"\UTILS";
+                    m_sLastCDDOpenedLocation = Path.Combine(regInst32Location.ToString(), "UTILS");
                 }
             }
             else
@@ -1512,90 +1512,90 @@ namespace ObmeVex.Forms
             switch (nSQLDataType)
             {
                 //Alphanumeric types
-                case QueryBuilder.Sql_DataTypes.Sqltype_guid:
+                case QueryBuilder.Sql_DataTypes.SQL_GUID:
                     {
                         dbtypeReturnVal = DbType.Guid;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_char:
-                case QueryBuilder.Sql_DataTypes.Sqltype_varchar:
-                case QueryBuilder.Sql_DataTypes.Sqltype_clob:
+                case QueryBuilder.Sql_DataTypes.SQL_CHAR:
+                case QueryBuilder.Sql_DataTypes.SQL_VARCHAR:
+                case QueryBuilder.Sql_DataTypes.SQL_LONGVARCHAR:
                     {
                         dbtypeReturnVal = DbType.AnsiString;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_bitData:
+                case QueryBuilder.Sql_DataTypes.SQL_BIT:
                     {
                         dbtypeReturnVal = DbType.Boolean;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_tinyint:
+                case QueryBuilder.Sql_DataTypes.SQL_TINYINT:
                     {
                         dbtypeReturnVal = DbType.Byte;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_bigint:  //64-bit integer
+                case QueryBuilder.Sql_DataTypes.SQL_BIGINT:  //64-bit integer
                     {
                         dbtypeReturnVal = DbType.Int64;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_blob://Get data differently 
-                case QueryBuilder.Sql_DataTypes.Sqltype_binary://Get data differently 
-                case QueryBuilder.Sql_DataTypes.Sqltype_varbinary://Get data differently 
+                case QueryBuilder.Sql_DataTypes.SQL_LONGVARBINARY://Get data differently 
+                case QueryBuilder.Sql_DataTypes.SQL_BINARY://Get data differently 
+                case QueryBuilder.Sql_DataTypes.SQL_VARBINARY://Get data differently 
                     {
                         dbtypeReturnVal = DbType.Binary;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_dbchar: //doublebyte 
-                case QueryBuilder.Sql_DataTypes.Sqltype_nchar: //nchar 
-                case QueryBuilder.Sql_DataTypes.Sqltype_xmlType: //xml 
+                case QueryBuilder.Sql_DataTypes.SQL_WCHAR: //doublebyte 
+                case QueryBuilder.Sql_DataTypes.SQL_WVARCHAR: //nchar 
+                case QueryBuilder.Sql_DataTypes.SQL_WLONGVARCHAR: //xml 
                     {
                         dbtypeReturnVal = DbType.String;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_ptr: 
+                case QueryBuilder.Sql_DataTypes.SQL_UNKNOWN_TYPE: 
                     {
                         dbtypeReturnVal = DbType.Object;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_numeric: 
-                case QueryBuilder.Sql_DataTypes.Sqltype_decimal: //packed
+                case QueryBuilder.Sql_DataTypes.SQL_NUMERIC: 
+                case QueryBuilder.Sql_DataTypes.SQL_DECIMAL: //packed
                     {
                         dbtypeReturnVal = DbType.Decimal;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_integer: //32 bit int
+                case QueryBuilder.Sql_DataTypes.SQL_INTEGER: //32 bit int
                     {
                         dbtypeReturnVal = DbType.Int32;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_smallint: //16 bit int
+                case QueryBuilder.Sql_DataTypes.SQL_SMALLINT: //16 bit int
                     {
                         dbtypeReturnVal = DbType.Int16;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_float : 
-                case QueryBuilder.Sql_DataTypes.Sqltype_real : 
+                case QueryBuilder.Sql_DataTypes.SQL_FLOAT : 
+                case QueryBuilder.Sql_DataTypes.SQL_REAL : 
                     {
                         dbtypeReturnVal = DbType.Single;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_double: 
+                case QueryBuilder.Sql_DataTypes.SQL_DOUBLE: 
                     {
                         dbtypeReturnVal = DbType.Double;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_date : 
+                case QueryBuilder.Sql_DataTypes.SQL_TYPE_DATE : 
                     {
                         dbtypeReturnVal = DbType.Date;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_time : 
+                case QueryBuilder.Sql_DataTypes.SQL_TYPE_TIME : 
                     {
                         dbtypeReturnVal = DbType.Time;
                         break;
                     }
-                case QueryBuilder.Sql_DataTypes.Sqltype_timestamp: 
+                case QueryBuilder.Sql_DataTypes.SQL_TYPE_TIMESTAMP: 
                     {
                         dbtypeReturnVal = DbType.DateTime;
                         break;

@@ -7,7 +7,6 @@ using System.IO;
 
 // CONNX added namespace.
 using ObmeVex.Classes;
-using ObmeVex.Utilities;
 
 namespace ObmeVex.Forms
 {

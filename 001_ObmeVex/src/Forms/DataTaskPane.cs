@@ -65,7 +65,7 @@ namespace ObmeVex.Forms
             //Set up the default folder path to look for .odc files
             m_sDefaultODCPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             _DataAccessForODCCheck = new DataAccess(false);
-            m_sDefaultODCPath += @"\My Data Sources";
+            m_sDefaultODCPath = Path.Combine(m_sDefaultODCPath, "My Data Sources");
 
             if (!Directory.Exists(m_sDefaultODCPath))
             {
@@ -106,7 +106,7 @@ namespace ObmeVex.Forms
                     // Spreadsheet-name connections are always editable. Select statements are
                     // editable only when DataAccess accepts them. Every listed file goes to the
                     // import list, so the edit list is a subset of it.
-                    if (oDCFileAvailable.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.SpreadSheetName)
+                    if (oDCFileAvailable.ODCConnectionType == ODCFileAvailable.TypeOfODCConnection.SingleTable)
                     {
                         addThisToEditList = true;
                     }
@@ -617,6 +617,15 @@ namespace ObmeVex.Forms
             return MessageBox.Show(message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
         #endregion
+
+        /// <summary>
+        /// Excel's number format for a short date in the user's culture: the culture's pattern in
+        /// Excel's lower-case codes, so M/d/yyyy becomes m/d/yyyy.
+        /// </summary>
+        private string ShortDateStringLocalized(Worksheet ws)
+        {
+            return System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.ToLower();
+        }
 
         protected virtual void OnWorksheetEditEnabled(EventArgs e)
         {

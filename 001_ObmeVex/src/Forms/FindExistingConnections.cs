@@ -53,7 +53,7 @@ namespace ObmeVex.Forms
             this.Text = _ObmeVexTitle + " - Find connection";
             //see if default path exists...
             _sDefaultODCPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal);
-            _sDefaultODCPath = _sDefaultODCPath + "\\My Data Sources";
+            _sDefaultODCPath = Path.Combine(_sDefaultODCPath, "My Data Sources");
             // An empty path means no list is shown, and Browse opens in the dialog's default
             // folder.
             if (!Directory.Exists(_sDefaultODCPath))
@@ -101,7 +101,7 @@ namespace ObmeVex.Forms
             {
                 ObmeVex.Classes.ODCFileAvailable of = new ObmeVex.Classes.ODCFileAvailable(Filepn);
                 //only add connections with a CONNX ConnectionString and a Friendly Name
-                if (of.FriendlyName.Length > 0 && of.CONNXConnStringFound)
+                if (of.FriendlyName.Length > 0 && of.QUANOZOConnStringFound)
                 {
                     lstFriendlyNames.Items.Add(of);
                 }
