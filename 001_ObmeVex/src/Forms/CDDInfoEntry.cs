@@ -161,6 +161,8 @@ namespace ObmeVex.Forms
             m_dtblTablesForSelection.Columns.Add("Table");
             m_dtblTablesForSelection.Columns.Add("Database");
             m_dtblTablesForSelection.Columns.Add("Owner");
+            // Bound at once, so the grid has its three columns whenever it is resized.
+            dgrdDatabaseAndTableList.DataSource = m_dtblTablesForSelection;
             
             dgrdDatabaseAndTableList.ReadOnly = true;
 
