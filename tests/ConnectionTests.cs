@@ -20,6 +20,7 @@ namespace ObmeVex.Tests
         public const string InstallKey = @"HKEY_LOCAL_MACHINE\Software\QUANOZO Solutions\QUANOZO";
         public readonly TestData Data = new TestData();
         public readonly Host Host;
+        public readonly HostWindow Window;
         public readonly string MyDataSources = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "My Data Sources");
 
         public AddInFixture()
@@ -27,11 +28,13 @@ namespace ObmeVex.Tests
             Registry.SetValue(InstallKey, "LICENSESERVER", "localhost");
             Host = Host.Start("16.0");
             foreach (string odc in Directory.GetFiles(MyDataSources)) File.Delete(odc);
+            Window = new HostWindow(Host);
+            Window.Show();
         }
 
         public void Dispose()
         {
-            Host.Close();
+            Window.Dispose();
         }
 
         public Microsoft.Office.Interop.Excel.Worksheet Sheet { get { return Host.Application.ActiveSheet; } }
@@ -47,7 +50,13 @@ namespace ObmeVex.Tests
         public DataTaskPane Pane()
         {
             Host.AddIn.CustomTaskPanes.Single(p => p.Window == Host.Application.ActiveWorkbook).Visible = true;
-            return (DataTaskPane)Host.VisiblePane.Control;
+            DataTaskPane pane = (DataTaskPane)Host.VisiblePane.Control;
+            for (int i = 0; i < 100 && pane.Parent == null; i++)
+            {
+                System.Threading.Thread.Sleep(20);
+                Application.DoEvents();
+            }
+            return pane;
         }
 
         public void LogOn(CDDInfoEntry wizard)

@@ -94,6 +94,23 @@ namespace ObmeVex.Tests
             }
         }
 
+        /// <summary>
+        /// Clicks an item of a control's context menu, as the menu does.
+        /// </summary>
+        public static void ClickMenu(Control owner, string name)
+        {
+            ToolStripItem item = owner.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Name == name);
+            typeof(ToolStripItem).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(item, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// A double click on a control, as the user makes it.
+        /// </summary>
+        public static void DoubleClick(Control control)
+        {
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).Single();

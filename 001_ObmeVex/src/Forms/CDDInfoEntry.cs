@@ -1022,6 +1022,7 @@ namespace ObmeVex.Forms
                 {
                     if (_ODCToBeUsedForEditing == true)
                     {
+                        blnReturnVal = false;
                         strErrVal = "Only one table can be used when creating an ODC for editing data in the table.";
                     }
                     else
