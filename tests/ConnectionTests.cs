@@ -109,12 +109,23 @@ namespace ObmeVex.Tests
         public void WizardWritesTheOdcAndImportsTheTable()
         {
             string[] names = null, databases = null;
+            var lists = new System.Collections.Generic.List<string>();
             Ui.OnShown<CDDInfoEntry>(w =>
             {
                 _addIn.LogOn(w);
                 ComboBox database = Ui.Find<ComboBox>(w, "cmbDatabaseSelect");
                 databases = database.Items.Cast<object>().Select(i => i.ToString()).ToArray();
+                DataGridView grid = Ui.Find<DataGridView>(w, "dgrdDatabaseAndTableList");
+                Func<string> tables = () => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
+                Control filter = Ui.Find<Control>(w, "txtDatabaseAndTableFilter");
+                filter.Text = "ord";
+                filter.GetType().GetMethod("OnKeyUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(filter, new object[] { new KeyEventArgs(Keys.D) });
+                lists.Add(tables());
+                filter.Text = "";
+                Ui.Find<CheckBox>(w, "chkShowSystemTables").Checked = true;
+                lists.Add(tables());
                 database.SelectedItem = "Sales";
+                lists.Add(tables());
                 AddInFixture.Choose(w, "CUSTOMERS");
                 Ui.Click(w, "btnNext");
                 names = new[] { Ui.Find<Control>(w, "txtFileNameOfODC").Text, Ui.Find<Control>(w, "txtFriendlyName").Text };
@@ -124,6 +135,7 @@ namespace ObmeVex.Tests
             Ui.Run(() => _addIn.Ribbon("Create New Connection Wizard"));
 
             Assert.Equal(new[] { "-All-", "Archive", "CONNXSCHEMA", "Sales" }, databases);
+            Assert.Equal(new[] { "ORDERS", "CUSTOMERS,DATABASES,ITEMS,ORDERS,syscnxColumns,syscnxTables", "CUSTOMERS,ITEMS" }, lists);
             Assert.Equal(new[] { "QUANOZO_Main_Sales_CUSTOMERS.odc", "QUANOZO_CUSTOMERS" }, names);
             Assert.Equal("ID|NAME|BORN|BALANCE|LEVEL", _addIn.Row(1, 5));
             Assert.Equal("1|Ann|03/15/1980|12.5|200", _addIn.Row(2, 5));
