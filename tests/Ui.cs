@@ -76,10 +76,11 @@ namespace ObmeVex.Tests
         /// <summary>
         /// Types a path into the next open or save file dialog and confirms it.
         /// </summary>
-        public static void OnFileDialog(string path)
+        public static void OnFileDialog(string path, int filterIndex = 0)
         {
             OnShown(f => f.GetType().Name == "DialogForm", f =>
             {
+                if (filterIndex > 0) All(f).OfType<ComboBox>().First(c => c.Items.Cast<object>().Any(i => i.ToString().Contains("(*."))).SelectedIndex = filterIndex;
                 All(f).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && !c.Items.Cast<object>().Any(i => i.ToString().Contains("(*."))).Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
             });

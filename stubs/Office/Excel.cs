@@ -377,8 +377,8 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Border
     {
-        public object LineStyle { get; set; } = XlLineStyle.xlLineStyleNone;
-        public object Weight { get; set; } = XlBorderWeight.xlThin;
+        public virtual object LineStyle { get; set; } = XlLineStyle.xlLineStyleNone;
+        public virtual object Weight { get; set; } = XlBorderWeight.xlThin;
     }
 
     public class BordersIndexer
@@ -414,13 +414,13 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
-        public new object LineStyle
+        public override object LineStyle
         {
             get { return Borders().First().LineStyle; }
             set { foreach (Border border in Borders()) border.LineStyle = value; }
         }
 
-        public new object Weight
+        public override object Weight
         {
             get { return Borders().First().Weight; }
             set { foreach (Border border in Borders()) border.Weight = value; }
