@@ -59,6 +59,22 @@ namespace ObmeVex.Tests
             return pane;
         }
 
+        /// <summary>
+        /// Loads a table connection to CUSTOMERS for editing through the pane's Edit Data tab.
+        /// </summary>
+        public DataTaskPane LoadCustomersForEditing()
+        {
+            string odc = Data.WriteOdc(Path.Combine(MyDataSources, "Customers.odc"), "Customers", "\"Sales\".\"dbo\".\"CUSTOMERS\"");
+            DataTaskPane pane = Pane();
+            Ui.OnShown<FindExistingConnections>(f =>
+            {
+                Ui.Find<Control>(f, "txtODCPathAndFileName").Text = odc;
+                Ui.Click(f, "btnOK");
+            });
+            Ui.Run(() => Ui.Click(pane, "btnPaneEditDataUseExistingConnection"));
+            return pane;
+        }
+
         public void LogOn(CDDInfoEntry wizard)
         {
             Ui.Find<Control>(wizard, "txtDataDictionaryLocation").Text = Data.Dictionary;

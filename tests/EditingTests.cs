@@ -19,14 +19,7 @@ namespace ObmeVex.Tests
         /// </summary>
         public EditingTests()
         {
-            string odc = _addIn.Data.WriteOdc(Path.Combine(_addIn.MyDataSources, "Customers.odc"), "Customers", "\"Sales\".\"dbo\".\"CUSTOMERS\"");
-            _pane = _addIn.Pane();
-            Ui.OnShown<FindExistingConnections>(f =>
-            {
-                Ui.Find<Control>(f, "txtODCPathAndFileName").Text = odc;
-                Ui.Click(f, "btnOK");
-            });
-            Ui.Run(() => Ui.Click(_pane, "btnPaneEditDataUseExistingConnection"));
+            _pane = _addIn.LoadCustomersForEditing();
         }
 
         public void Dispose() { _addIn.Dispose(); }
