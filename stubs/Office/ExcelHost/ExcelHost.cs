@@ -132,6 +132,13 @@ namespace ExcelHost
         /// </summary>
         private void Sync()
         {
+            // Mono leaves the other windows disabled when a modal dialog ends by hiding itself, as
+            // the add-in's dialogs do; Excel's window is usable again once no dialog is open.
+            if (!Enabled && !System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible))
+            {
+                Enabled = true;
+                Activate();
+            }
             foreach (Control box in _ribbon.Controls)
             {
                 RibbonGroup group = box.Tag as RibbonGroup;
