@@ -76,7 +76,7 @@ namespace CustomControlsExample
             Button query = new Button { Text = "Query Builder...", Dock = DockStyle.Bottom };
             query.Click += (s, e) =>
             {
-                QueryBuilder builder = new QueryBuilder(QueryColumns(), TableList(), "", Point.Empty, 0, 0, "");
+                QueryBuilder builder = new QueryBuilder(QueryColumns(), TableList(), "", new Point(10, 10), 700, 1000, "");
                 builder.SetQueryBuilderForExcelAddIn("CustomControls example", "TABLE_CATALOG", "TABLE_SCHEMA");
                 builder.ShowDialog(form);
                 if (!builder.QueryCancelled)
