@@ -33,7 +33,7 @@ namespace System.Data.CONNX
         /// <summary>
         /// Reads a key of the connection string; keys are not case sensitive.
         /// </summary>
-        public string GetValue(string key)
+        private string GetValue(string key)
         {
             foreach (string part in ConnectionString.Split(';'))
             {
@@ -140,7 +140,7 @@ namespace System.Data.CONNX
         /// <summary>
         /// The ODBC SQL type code of a declared column type.
         /// </summary>
-        public static int SqlTypeCode(string declaredType)
+        internal static int SqlTypeCode(string declaredType)
         {
             string type = (declaredType ?? "").ToUpperInvariant();
             if (type.Contains("TIMESTAMP") || type.Contains("DATETIME")) return 93;
