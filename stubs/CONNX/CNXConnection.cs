@@ -15,8 +15,6 @@ namespace System.Data.CONNX
 
         public string ConnectionString { get; set; }
 
-        public CNXConnection() : this("") { }
-
         public CNXConnection(string connectionString)
         {
             ConnectionString = connectionString ?? "";

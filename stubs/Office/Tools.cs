@@ -22,7 +22,6 @@ namespace Microsoft.Office.Tools
         public UserControl Control { get; private set; }
         public string Title { get; private set; }
         public object Window { get; private set; }
-        public int Width { get; set; } = 300;
         public event EventHandler VisibleChanged;
 
         internal CustomTaskPane(UserControl control, string title, object window)
