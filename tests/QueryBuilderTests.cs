@@ -1,11 +1,14 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CustomControls;
 using Infragistics.Win.UltraWinTree;
+using Microsoft.Win32;
 using Xunit;
 
 namespace ObmeVex.Tests
@@ -108,6 +111,29 @@ namespace ObmeVex.Tests
             string saved = builder.ConvertConnQueryFromRawToXMLSave(" SELECT NAME\r\n\r\nFROM\tT\n ");
             Assert.Equal("SELECT NAME½¼FROM¾T", saved);
             Assert.Equal("SELECT NAME\r\nFROM\tT", builder.ConvertConnQueryFromXMLSaveToRaw(saved));
+        }
+
+        [Fact]
+        public void PreviewHandsTheQueryToTheDataViewerAndTakesTheRevisedQueryBack()
+        {
+            // In place of the viewer, a script that keeps the line it was given and revises the query.
+            string install = Path.Combine(Path.GetTempPath(), "connx-" + Guid.NewGuid().ToString("N"));
+            string viewer = Path.Combine(install, "infonaut", "Infonaut.exe");
+            string given = Path.Combine(install, "given.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(viewer));
+            File.WriteAllText(viewer, "#!/bin/sh\nf=\"${1#InfoFile=}\"\ncp \"$f\" '" + given + "'\n" +
+                "printf '%s|REVISEDQUERY=SELECT ID½¼FROM Sales.dbo.CUSTOMERS {maxrows 50}\\n' \"$(head -n 1 \"$f\")\" > \"$f\"\n");
+            Process.Start("chmod", "+x " + viewer).WaitForExit();
+            Registry.SetValue(@"HKEY_LOCAL_MACHINE\Software\QUANOZO Solutions\QUANOZO", "INST32", install);
+            string shown = null;
+            Open("SELECT NAME\r\nFROM Sales.dbo.CUSTOMERS", q =>
+            {
+                Ui.Click(q, "btnPreview");
+                shown = Ui.Find<TextBox>(q, "txtBuiltSQL").Text;
+                Ui.Click(q, "btnCancel");
+            });
+            Assert.Equal("CONNECTION=DD=x.cdd|QUERY=SELECT NAME½¼FROM Sales.dbo.CUSTOMERS {maxrows 50}", File.ReadAllLines(given)[0]);
+            Assert.Equal("SELECT ID\r\nFROM Sales.dbo.CUSTOMERS", shown);
         }
     }
 }

@@ -585,7 +585,7 @@ namespace CustomControls
                 string inst32location;
 
                 // GetValue returns null when the key is absent and "" when only the value is
-                // missing. Either way the program path then begins at "\infonaut", and a failed
+                // missing. Either way the program path then begins at "infonaut", and a failed
                 // start is reported by the catch below.
                 value1 = Microsoft.Win32.Registry.GetValue(strconnectinst32, strdependfile, "");
                 inst32location = value1 == null ? "" : value1.ToString();
@@ -613,7 +613,7 @@ namespace CustomControls
 
                     // start infonaut with tmp infonaut file
                     Process p = new Process();
-                    p.StartInfo.FileName = inst32location + "\\infonaut\\Infonaut.exe";
+                    p.StartInfo.FileName = Path.Combine(inst32location, "infonaut", "Infonaut.exe");
                     qry = "InfoFile=" + tempFile;
                     p.StartInfo.Arguments = "\"" + qry + "\"";
                     p.Start();

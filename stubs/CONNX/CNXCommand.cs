@@ -1,6 +1,6 @@
 // Stand-in for the CONNX provider's command and data reader (see CNXConnection.cs): turns CONNX
-// three-part names into the attached SQLite tables, drops or carries out the brace directives,
-// binds ? markers by position.
+// three-part names into the attached SQLite tables, drops or carries out the brace directives
+// ({maxrows N} limits the rows a query returns), binds ? markers by position.
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
@@ -11,7 +11,7 @@ namespace System.Data.CONNX
     {
         private static readonly Regex ThreePartName = new Regex(
             "(\"[^\"]+\"|[A-Za-z_][A-Za-z0-9_]*)\\s*\\.\\s*(\"dbo\"|dbo)\\s*\\.\\s*(\"[^\"]+\"|[A-Za-z_][A-Za-z0-9_]*)", RegexOptions.IgnoreCase);
-        private static readonly Regex Directive = new Regex("\\{\\s*(\\w+)\\s*\\}");
+        private static readonly Regex Directive = new Regex("\\{\\s*(\\w+)\\s*(\\d*)\\s*\\}");
 
         public string CommandText { get; set; }
         public CNXConnection Connection { get; set; }
@@ -24,15 +24,16 @@ namespace System.Data.CONNX
             Parameters = new List<object>();
         }
 
-        private SqliteCommand Prepare(out bool syntaxCheckOnly, out bool statistics)
+        private SqliteCommand Prepare(out int maxRows, out bool statistics)
         {
-            syntaxCheckOnly = false;
+            maxRows = int.MaxValue;
             statistics = false;
             string sql = CommandText;
             foreach (Match directive in Directive.Matches(sql))
             {
                 string name = directive.Groups[1].Value.ToLowerInvariant();
-                syntaxCheckOnly |= name == "syntaxcheckonly";
+                if (name == "syntaxcheckonly") maxRows = 0;
+                if (name == "maxrows" && directive.Groups[2].Length > 0) maxRows = Math.Min(maxRows, int.Parse(directive.Groups[2].Value));
                 statistics |= name == "statistics";
             }
             sql = Directive.Replace(sql, " ").Trim();
@@ -57,16 +58,17 @@ namespace System.Data.CONNX
 
         public CNXDataReader ExecuteReader()
         {
-            bool syntaxCheckOnly, statistics;
-            SqliteCommand command = Prepare(out syntaxCheckOnly, out statistics);
+            int maxRows;
+            bool statistics;
+            SqliteCommand command = Prepare(out maxRows, out statistics);
             SqliteDataReader reader = command.ExecuteReader();
             if (statistics)
             {
                 DataTable result = Statistics(reader.GetSchemaTable());
                 reader.Close();
-                return new CNXDataReader(result.CreateDataReader(), null, false);
+                return new CNXDataReader(result.CreateDataReader(), null, int.MaxValue);
             }
-            return new CNXDataReader(reader, reader, syntaxCheckOnly);
+            return new CNXDataReader(reader, reader, maxRows);
         }
 
         /// <summary>
@@ -120,8 +122,9 @@ namespace System.Data.CONNX
 
         public int ExecuteNonQuery()
         {
-            bool syntaxCheckOnly, statistics;
-            using (SqliteCommand command = Prepare(out syntaxCheckOnly, out statistics))
+            int maxRows;
+            bool statistics;
+            using (SqliteCommand command = Prepare(out maxRows, out statistics))
             {
                 return command.ExecuteNonQuery();
             }
@@ -132,13 +135,13 @@ namespace System.Data.CONNX
     {
         private IDataReader _reader;
         private SqliteDataReader _sqlite;
-        private bool _noRows;
+        private int _rowsLeft;
 
-        internal CNXDataReader(IDataReader reader, SqliteDataReader sqlite, bool noRows)
+        internal CNXDataReader(IDataReader reader, SqliteDataReader sqlite, int maxRows)
         {
             _reader = reader;
             _sqlite = sqlite;
-            _noRows = noRows;
+            _rowsLeft = maxRows;
         }
 
         public int FieldCount { get { return _reader.FieldCount; } }
@@ -147,7 +150,9 @@ namespace System.Data.CONNX
 
         public bool Read()
         {
-            return !_noRows && _reader.Read();
+            if (_rowsLeft <= 0) return false;
+            _rowsLeft--;
+            return _reader.Read();
         }
 
         public string GetName(int ordinal) { return _reader.GetName(ordinal); }
