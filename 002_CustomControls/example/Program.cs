@@ -79,6 +79,10 @@ namespace CustomControlsExample
                 QueryBuilder builder = new QueryBuilder(QueryColumns(), TableList(), "", new Point(10, 10), 700, 1000, "");
                 builder.SetQueryBuilderForExcelAddIn("CustomControls example", "TABLE_CATALOG", "TABLE_SCHEMA");
                 builder.ShowDialog(form);
+                // The query builder ends by hiding itself, after which Mono leaves this window
+                // disabled and the keyboard focus with none of its controls.
+                form.Enabled = true;
+                query.Focus();
                 if (!builder.QueryCancelled)
                 {
                     Console.WriteLine("SQL: " + builder.SQLString);

@@ -132,12 +132,18 @@ namespace ExcelHost
         /// </summary>
         private void Sync()
         {
-            // Mono leaves the other windows disabled when a modal dialog ends by hiding itself, as
-            // the add-in's dialogs do; Excel's window is usable again once no dialog is open.
-            if (!Enabled && !System.Windows.Forms.Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible))
+            // Mono leaves the windows under a modal dialog disabled, and the keyboard focus with
+            // none of them, when the dialog ends by hiding itself, as the add-in's dialogs do; once
+            // it has gone, the innermost dialog still open, or with none open Excel's window, is
+            // usable again, with the focus on its active control, so that a click moves it on.
+            Form innermost = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible) ?? this;
+            if (!innermost.Enabled)
             {
-                Enabled = true;
-                Activate();
+                innermost.Enabled = true;
+                innermost.Activate();
+                Control focus = innermost;
+                while (focus is ContainerControl && ((ContainerControl)focus).ActiveControl != null) focus = ((ContainerControl)focus).ActiveControl;
+                focus.Focus();
             }
             foreach (Control box in _ribbon.Controls)
             {
