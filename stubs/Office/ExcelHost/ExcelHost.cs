@@ -135,7 +135,8 @@ namespace ExcelHost
             // Mono leaves the windows under a modal dialog disabled, and the keyboard focus with
             // none of them, when the dialog ends by hiding itself, as the add-in's dialogs do; once
             // it has gone, the innermost dialog still open, or with none open Excel's window, is
-            // usable again, with the focus on its active control, so that a click moves it on.
+            // usable again, with the focus on its active control, or on the form itself when that
+            // control has been disabled meanwhile, so that a click moves it on.
             Form innermost = System.Windows.Forms.Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible) ?? this;
             if (!innermost.Enabled)
             {
@@ -143,7 +144,7 @@ namespace ExcelHost
                 innermost.Activate();
                 Control focus = innermost;
                 while (focus is ContainerControl && ((ContainerControl)focus).ActiveControl != null) focus = ((ContainerControl)focus).ActiveControl;
-                focus.Focus();
+                if (!focus.Focus()) innermost.Focus();
             }
             foreach (Control box in _ribbon.Controls)
             {
