@@ -186,6 +186,8 @@ namespace ObmeVex.Tests
         public void WizardRefusesWhatItCannotUse()
         {
             var messages = new System.Collections.Generic.List<string>();
+            bool openAfterFailedSave = false;
+            Timer guard = null;
             Ui.OnShown<CDDInfoEntry>(w =>
             {
                 Ui.OnMessage(DialogResult.OK, messages.Add);
@@ -201,15 +203,27 @@ namespace ObmeVex.Tests
                 Ui.Find<Control>(w, "txtSQLStatement").Text = "UPDATE Sales.dbo.CUSTOMERS SET NAME = 'x'";
                 Ui.OnMessage(DialogResult.OK, messages.Add);
                 Ui.Click(w, "btnNext");
+                Ui.Find<TabControl>(w, "tabSourceSelections").SelectedIndex = 0;
+                AddInFixture.Choose(w, "CUSTOMERS");
+                Ui.Click(w, "btnNext");
+                Ui.Find<Control>(w, "txtFileNameOfODC").Text = Path.Combine("Missing", "Customers.odc");
+                Ui.OnMessage(DialogResult.OK, messages.Add);
+                Ui.Click(w, "btnFinish");
+                openAfterFailedSave = w.Visible;
+                guard = Ui.OnMessage(DialogResult.OK, messages.Add);
                 Ui.Click(w, "btnCancel");
             });
             Ui.Run(() => _addIn.Ribbon("Create New Connection Wizard"));
-            Assert.Equal(4, messages.Count);
+            guard.Stop();
+            Assert.True(openAfterFailedSave);
+            Assert.Equal(5, messages.Count);
             Assert.Equal("Please enter a cdd to connect to.", messages[0]);
             Assert.StartsWith("Connection failed:", messages[1]);
             Assert.Equal("Select a table to be used with the connection.", messages[2]);
             Assert.EndsWith("Update, Insert or Delete SQL statements are not valid.", messages[3]);
+            Assert.StartsWith("Could not find a part of the path", messages[4]);
             Assert.Empty(Directory.GetFiles(_addIn.MyDataSources));
+            Assert.Equal("", _addIn.Row(1, 1));
         }
 
         [Fact]

@@ -56,6 +56,20 @@ namespace ObmeVex.Tests
         }
 
         [Fact]
+        public void OnePartTableNameInAFileWithoutCatalogIsReadAndCounted()
+        {
+            string path = _data.WriteOdc("Plain.odc", "Plain", "CUSTOMERS");
+            System.IO.File.WriteAllLines(path, System.IO.File.ReadAllLines(path).Where(line => !line.StartsWith("<meta name=Catalog")));
+            ODCFileAvailable odc = new ODCFileAvailable(path);
+            Assert.Equal("CUSTOMERS", odc.TableSaved);
+            DataAccess dataAccess = new DataAccess(true);
+            SourceTableSchema schema = new SourceTableSchema();
+            string error = "";
+            Assert.True(dataAccess.OpenConnectionToTable(odc, ref schema, ref error), error);
+            Assert.Equal(3, dataAccess.RowCount);
+        }
+
+        [Fact]
         public void MissingDictionaryFailsTheOpenWithItsReason()
         {
             ODCFileAvailable odc = new ODCFileAvailable(_data.WriteOdc("Customers.odc", "Customers", CustomersTable));

@@ -14,8 +14,8 @@ namespace ObmeVex.Tests
             DataStoreRowManager manager = new DataStoreRowManager();
             Assert.False(manager.CurrentDataStoreRowExists());
             manager.SetCurrentDataStoreRow(3);
-            manager.SetCurrentRowOriginalValue(1, "Ann");
             manager.SetCurrentRowOriginalValue(2, "42");
+            manager.SetCurrentRowOriginalValue(1, "Ann");
 
             Assert.True(manager.DataStoreRowIsCurrent(3));
             Assert.False(manager.NewColumnValueIsDifferentThenHoldValue(2, "42"));
@@ -86,7 +86,7 @@ namespace ObmeVex.Tests
         [Theory]
         [InlineData(SQLType.SQL_TYPE_DATE, OleDbType.DBDate)]
         [InlineData(SQLType.SQL_REAL, OleDbType.Double)]
-        [InlineData(SQLType.SQL_FLOAT, OleDbType.Single)]
+        [InlineData(SQLType.SQL_FLOAT, OleDbType.Double)]
         [InlineData(SQLType.SQL_UNSIGNED_TINYINT_QUANOZO, OleDbType.UnsignedTinyInt)]
         [InlineData(SQLType.SQL_TINYINT, OleDbType.TinyInt)]
         [InlineData(SQLType.SQL_INTERVAL_DAY, OleDbType.VarWChar)]

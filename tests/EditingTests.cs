@@ -174,6 +174,13 @@ namespace ObmeVex.Tests
             Assert.Equal("1|Ann|03/15/1980|12.5|200", _addIn.Row(2, 5));
             Assert.Equal("", _addIn.Row(4, 1));
             Assert.Equal(Excel.XlLineStyle.xlContinuous, Sheet.Cells[4, 1].Borders[Excel.XlBordersIndex.xlEdgeTop].LineStyle);
+
+            _addIn.Data.Run("Sales.db", "ALTER TABLE CUSTOMERS RENAME TO CLIENTS");
+            string error = null;
+            Ui.OnMessage(DialogResult.OK, text => error = text);
+            Ui.Run(() => Ui.Click(_pane, "btnRevertChanges"));
+            Assert.StartsWith("Error getting table schema information.", error);
+            Assert.True(Sheet.Application.EnableEvents);
         }
 
         [Fact]
@@ -191,7 +198,7 @@ namespace ObmeVex.Tests
             Assert.Equal("This worksheet is already in use to edit a table.  Each worksheet can only be used once for editing data.", refusal);
 
             _addIn.Host.Application.ActiveWorkbook.Worksheets[2].Activate();
-            string notEditable = null;
+            string notEditable = null, oneTable = null;
             Ui.OnShown<CDDInfoEntry>(w =>
             {
                 _addIn.LogOn(w);
@@ -200,12 +207,16 @@ namespace ObmeVex.Tests
                 Ui.OnMessage(DialogResult.OK, text => notEditable = text);
                 Ui.Click(w, "btnNext");
                 Ui.Find<TabControl>(w, "tabSourceSelections").SelectedIndex = 0;
+                AddInFixture.Choose(w, "ITEMS", "CUSTOMERS");
+                Ui.OnMessage(DialogResult.OK, text => oneTable = text);
+                Ui.Click(w, "btnNext");
                 AddInFixture.Choose(w, "ITEMS");
                 Ui.Click(w, "btnNext");
                 Ui.Click(w, "btnFinish");
             });
             Ui.Run(() => Ui.Click(_pane, "btnPaneEditDataCreateNewConnection"));
             Assert.Equal("This ODC Connection cannot be used for editing data, odc connections must contain only one table and cannot have aggregates.", notEditable);
+            Assert.Equal("Only one table can be used when creating an ODC for editing data in the table.", oneTable);
             Assert.Equal("CODE|PRICE", _addIn.Row(1, 2));
             Assert.True(Sheet.ProtectContents);
             Assert.Equal("QUANOZO_ITEMS", editable.SelectedItem.ToString());

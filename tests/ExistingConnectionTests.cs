@@ -39,10 +39,13 @@ namespace ObmeVex.Tests
         {
             string[] listed = null, afterEdit = null;
             string noChoice = null, confirm = null, tableInWizard = null;
+            bool openAfterDoubleClick = false;
             Ui.OnShown<FindExistingConnections>(f =>
             {
                 ListBox list = Ui.Find<ListBox>(f, "lstFriendlyNames");
                 listed = Names(list);
+                Ui.DoubleClick(list);
+                openAfterDoubleClick = f.Visible;
                 Ui.OnMessage(DialogResult.OK, text => noChoice = text);
                 Ui.Click(f, "btnOK");
 
@@ -68,12 +71,28 @@ namespace ObmeVex.Tests
             Ui.Run(() => _addIn.Ribbon("Use Existing Connection"));
 
             Assert.Equal(new[] { "Customers", "Orders" }, listed);
+            Assert.True(openAfterDoubleClick);
             Assert.Equal("Please select an existing connection to use.", noChoice);
             Assert.Equal("CUSTOMERS", tableInWizard);
             Assert.Equal(new[] { "Clients", "Orders" }, afterEdit);
             Assert.Equal("Confirm deletion of file: " + _join, confirm);
             Assert.False(File.Exists(_join));
             Assert.Equal("Clients", new ODCFileAvailable(_customers).FriendlyName);
+            Assert.Equal("1|Ann|03/15/1980", _addIn.Row(2, 3));
+
+            // A second import into the same workbook, on another sheet.
+            _addIn.Host.Application.ActiveWorkbook.Worksheets[1].Activate();
+            string error = null;
+            Timer guard = null;
+            Ui.OnShown<FindExistingConnections>(f =>
+            {
+                Select(Ui.Find<ListBox>(f, "lstFriendlyNames"), "Clients");
+                guard = Ui.OnMessage(DialogResult.OK, text => error = text);
+                Ui.Click(f, "btnOK");
+            });
+            Ui.Run(() => _addIn.Ribbon("Use Existing Connection"));
+            guard.Stop();
+            Assert.Null(error);
             Assert.Equal("1|Ann|03/15/1980", _addIn.Row(2, 3));
         }
 

@@ -15,14 +15,15 @@ namespace ObmeVex.Tests
 
         /// <summary>
         /// Runs act on the first visible form of type T once it shows (from inside the modal loop
-        /// of whoever shows it). A failure in act closes the form and is thrown by Run.
+        /// of whoever shows it). A failure in act closes the form and is thrown by Run. Stopping the
+        /// timer returned stops the wait for a dialog that need not show.
         /// </summary>
-        public static void OnShown<T>(Action<T> act) where T : Form
+        public static Timer OnShown<T>(Action<T> act) where T : Form
         {
-            OnShown(f => f is T, f => act((T)f));
+            return OnShown(f => f is T, f => act((T)f));
         }
 
-        public static void OnShown(Func<Form, bool> match, Action<Form> act)
+        public static Timer OnShown(Func<Form, bool> match, Action<Form> act)
         {
             int ticks = 0;
             Timer timer = new Timer { Interval = 50 };
@@ -48,14 +49,15 @@ namespace ObmeVex.Tests
                 }
             };
             timer.Start();
+            return timer;
         }
 
         /// <summary>
         /// Answers the next message box with the button for answer and hands its text to seen.
         /// </summary>
-        public static void OnMessage(DialogResult answer, Action<string> seen)
+        public static Timer OnMessage(DialogResult answer, Action<string> seen)
         {
-            OnShown(f => f.GetType().Name == "MessageBoxForm", f =>
+            return OnShown(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 seen((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
                 f.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == answer.ToString()).PerformClick();

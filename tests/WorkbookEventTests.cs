@@ -38,9 +38,11 @@ namespace ObmeVex.Tests
 
             Excel.Application excel = _addIn.Host.Application;
             Excel.Workbook book1 = excel.ActiveWorkbook;
+            Directory.Delete(_addIn.MyDataSources, true);
             excel.Activate(excel.AddWorkbook("Book2", "Sheet1"));
             DataTaskPane book2Pane = _addIn.Pane();
             Assert.NotSame(_pane, book2Pane);
+            Assert.Empty(Ui.Find<ListBox>(book2Pane, "lstPaneExistingFriendlyNames").Items);
             Assert.False(EditMode(book2Pane));
             excel.Activate(book1);
             Assert.Same(_pane, _addIn.Pane());
@@ -55,7 +57,7 @@ namespace ObmeVex.Tests
         {
             Excel.Worksheet sheet = Sheet(2);
             Excel.ListObject table = sheet.ListObjects.Add(Excel.XlListObjectSourceType.xlSrcQuery, "FINDER;" + Path.Combine(_addIn.MyDataSources, "Customers.odc"), false, Excel.XlYesNoGuess.xlGuess, sheet.Range["A1"]);
-            table.Name = "QUANOZO Data Table1";
+            table.Name = "QUANOZO Data Table2";
             table.Comment = "CONNXFOREDIT";
             table.QueryTable.Refresh(false);
             if (beforeActivating != null) beforeActivating();

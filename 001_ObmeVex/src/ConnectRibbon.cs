@@ -99,6 +99,8 @@ namespace ObmeVex
                 }
             }
             NewInputForm.Close();
+            // A dialog shown with ShowDialog is not disposed by Close.
+            NewInputForm.Dispose();
         }
 
         /// <summary>
@@ -118,9 +120,8 @@ namespace ObmeVex
                     "FINDER;" + sODCFileAndLocation
                     , false, Excel.XlYesNoGuess.xlGuess, WorkSheet.get_Range("A1", Type.Missing));
 
-                // The name is fixed, so a second import into the same workbook can clash with an
-                // existing table name; any such failure surfaces through the message box below.
-                CONNXListObject.Name = "CONNX Data Table1";
+                // Table names are shared by the whole workbook, so each import takes a free number.
+                CONNXListObject.Name = AddInUtilities.WorkbookUniqueTableName(CONNXListObject, WorkSheet, "CONNX Data Table");
                 CONNXListObject.TableStyle = "TableStyleMedium16";
 
                 CONNXListObject.QueryTable.FillAdjacentFormulas = false;
@@ -165,6 +166,7 @@ namespace ObmeVex
                     Globals.ThisAddIn.TaskPane.Visible = true;
                 }
             }
+            ExistingODCs.Dispose();
         }
 
         private void btnToggleDataTaskPane_Click(object sender, RibbonControlEventArgs e)

@@ -599,7 +599,24 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ListObject
     {
-        public string Name { get; set; } = "Table1";
+        private string _name = "Table1";
+
+        /// <summary>
+        /// Table names are shared by every sheet of the workbook: a name that another table of
+        /// the workbook holds is refused.
+        /// </summary>
+        public string Name
+        {
+            get { return _name; }
+            set
+            {
+                if (QueryTable.Anchor.Worksheet.Parent.Worksheets.SelectMany(s => s.ListObjects.Cast<ListObject>()).Any(t => t != this && t.Name == value))
+                {
+                    throw new InvalidOperationException("A table named " + value + " already exists in this workbook.");
+                }
+                _name = value;
+            }
+        }
         public string Comment { get; set; } = "";
         public object TableStyle { get; set; }
         public QueryTable QueryTable { get; private set; }

@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Data.Odbc;
 using System.Data.OleDb;
+using System.Collections.Generic;
+using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ObmeVex.Classes
 {
@@ -11,6 +13,31 @@ namespace ObmeVex.Classes
     /// </summary>
     public static class AddInUtilities
     {
+       /// <summary>
+       /// Table names are shared by every sheet of a workbook, so a table gets baseName with the
+       /// lowest number from 1 that no other table of the workbook holds.
+       /// </summary>
+       public static string WorkbookUniqueTableName(Excel.ListObject table, Excel.Worksheet ws, string baseName)
+       {
+           List<string> names = new List<string>();
+           foreach (Excel.Worksheet sheet in ((Excel.Workbook)ws.Parent).Worksheets)
+           {
+               foreach (Excel.ListObject other in sheet.ListObjects)
+               {
+                   if (other != table)
+                   {
+                       names.Add(other.Name);
+                   }
+               }
+           }
+           int number = 1;
+           while (names.Contains(baseName + number))
+           {
+               number++;
+           }
+           return baseName + number;
+       }
+
        /// <summary>
        /// Maps an SQLType code to the OleDbType used for a command parameter; any code without its
        /// own case, and SQL_UNKNOWN_TYPE, SQL_BIT_VARYING and SQL_TYPE_TIME_WITH_TIMEZONE, fall
@@ -65,13 +92,12 @@ namespace ObmeVex.Classes
                 case SQLType.SQL_NUMERIC:
                     returnValue = OleDbType.Numeric;
                     break;
-                // SQL_REAL widens to Double while SQL_FLOAT below narrows to Single; keep both in
-                // mind before treating the two as interchangeable.
+                // SQL_REAL is widened to Double, and SQL_FLOAT is double precision itself.
                 case SQLType.SQL_REAL:
                     returnValue = OleDbType.Double;
                     break;
                 case SQLType.SQL_FLOAT:
-                    returnValue = OleDbType.Single;
+                    returnValue = OleDbType.Double;
                     break;
                 case SQLType.SQL_SMALLINT:
                     returnValue = OleDbType.SmallInt;

@@ -521,7 +521,6 @@ namespace ObmeVex.Classes
                             {
                                 this._ExcelWorksheet.Application.Undo();
                             }
-                            this._ExcelWorksheet.Application.EnableEvents = true;
                         }
                         catch (Exception)
                         {
@@ -529,6 +528,8 @@ namespace ObmeVex.Classes
                             //normally register the difference. There is another mechanism in the software to save the original value.
                             //go ahead and do nothing here
                         }
+                        // Reached whether Undo succeeded or failed, so events never stay turned off.
+                        this._ExcelWorksheet.Application.EnableEvents = true;
                         _SkipCellEditChange = false; //Turning protect back on if the user edits non editable values.
                     }//user entered non editable column value undo it
                     else

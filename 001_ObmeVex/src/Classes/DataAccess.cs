@@ -266,10 +266,10 @@ namespace ObmeVex.Classes
                                 _blnConnIsOpen = false;
                             }
 
-                            // The count always uses the three-part quoted form. For a one-part
-                            // name the catalog and schema are empty, which gives "".""."t1".
-                            string getTableRowCountSQL = "SELECT Count(*) FROM \"" + EscapeSqlIdentifier(_databaseName) + "\".\"" + 
-                                EscapeSqlIdentifier(_schemaName) + "\".\"" + EscapeSqlIdentifier(_tableName) + "\"";
+                            // The count uses the three-part quoted form; a one-part name, with no
+                            // catalog and schema, is counted by its quoted table name alone.
+                            string getTableRowCountSQL = "SELECT Count(*) FROM " + (_databaseName.Length > 0 ? "\"" + EscapeSqlIdentifier(_databaseName) + "\".\"" + 
+                                EscapeSqlIdentifier(_schemaName) + "\"." : "") + "\"" + EscapeSqlIdentifier(_tableName) + "\"";
                             try
                             {
                                 _RowCount = 0;
@@ -287,6 +287,7 @@ namespace ObmeVex.Classes
                         else
                         {
                             //SELECT STATEMENT HANDLING...
+                            System.Data.CONNX.CNXConnection odcConnection = null;
                             try
                             {
                                 //Get column info
@@ -298,9 +299,9 @@ namespace ObmeVex.Classes
                                 //The syntaxcheckonly makes each select statement a passthrough
                                 string metadataCommand = odcFileSelected.CommandText + " {syntaxcheckonly} ";
 
-                                // Opened apart from _OleDbConn and closed only on the success
-                                // path, so an exception before the Close leaves it open.
-                                System.Data.CONNX.CNXConnection odcConnection =
+                                // Opened apart from _OleDbConn; closed here on success and in the
+                                // catch below when a step fails.
+                                odcConnection =
                                     new System.Data.CONNX.CNXConnection(connString);
                                 odcConnection.Open();
 
@@ -356,6 +357,10 @@ namespace ObmeVex.Classes
                                 sErrorMessage = "Error getting table schema information.\n\nQuery: " + odcFileSelected.CommandText +
                                     "\n\nException message:\n" + ex.Message;
                                 _blnConnIsOpen = false;
+                                if (odcConnection != null)
+                                {
+                                    odcConnection.Close();
+                                }
                             }
 
                             //Get row count
@@ -716,12 +721,14 @@ namespace ObmeVex.Classes
         {
             bool boolReturn = false;
             tableNameThatCanBeUsedForEdit = "";
+            OleDbConnection oleDbConn = null;
 
             try
             {
                 // Viewcheck=Yes is appended to whatever connection string the ODC holds; this
-                // connection is separate from _OleDbConn and is closed only on the success path.
-                OleDbConnection oleDbConn = new OleDbConnection(connectionString + ";Viewcheck=Yes");
+                // connection is separate from _OleDbConn and is closed after the statistics
+                // query, or in the catch below when it fails.
+                oleDbConn = new OleDbConnection(connectionString + ";Viewcheck=Yes");
                 oleDbConn.Open();
                 if (oleDbConn.State == ConnectionState.Open)
                 {
@@ -739,14 +746,12 @@ namespace ObmeVex.Classes
                     oleDbConn.Close();
 
                     //only one table that we can use for the wizard...otherwise can't use
-                    if (oRowSchema.Rows.Count > 1)
+                    if (oRowSchema.Rows.Count != 1)
                     {
                         boolReturn = false;
                     }
                     else
                     {
-                        // With no rows, boolReturn stays true from the open, so an empty
-                        // statistics result counts as editable with an empty table name.
                         foreach (DataRow currRow in oRowSchema.Rows)
                         {
                             if (currRow[1] == DBNull.Value)
@@ -786,6 +791,10 @@ namespace ObmeVex.Classes
             catch
             {
                 boolReturn = false;
+                if (oleDbConn != null)
+                {
+                    oleDbConn.Close();
+                }
             }
             return boolReturn;
         }

@@ -110,15 +110,12 @@ namespace ObmeVex.Classes
 
             public void SetCurrentRowOriginalValue(int columnOrdinal, string value)
             {
-                // Loop body runs at least once, so every call appends one blank original value
-                // even when the list is long enough. Padding continues until the count reaches
-                // columnOrdinal; with 0 values and columnOrdinal 3, three blanks are added before
-                // index 3 is set.
-                do
+                // Blanks are added only while the list is shorter than columnOrdinal; with 0 values
+                // and columnOrdinal 3, three blanks are added before column 3 is set.
+                while (columnOrdinal > _CurrentDataStoreRow.OriginalValuesCount)
                 {
                     _CurrentDataStoreRow.AddOriginalValue("");
                 }
-                while (columnOrdinal > _CurrentDataStoreRow.OriginalValuesCount);
 
                 _CurrentDataStoreRow.SetOriginalValue(columnOrdinal, value);
             }

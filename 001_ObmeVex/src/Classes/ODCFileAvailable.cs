@@ -168,9 +168,8 @@ namespace ObmeVex.Classes
                     indexOfEndOfTitle = FULLlineOfText.IndexOf("</title>");
                     if (indexOfEndOfTitle > -1 && indexOfEndOfTitle > indexOfTitle)
                     {
-                        // Takes everything after <title> up to the length of the closing tag from
-                        // the end, so the title is cut correctly only when </title> ends the line.
-                        FriendlyName = FULLlineOfText.Substring(indexOfTitle + "<title>".Length, FULLlineOfText.Length - (indexOfTitle + "<title>".Length + "</title>".Length));
+                        // Takes everything between <title> and </title>.
+                        FriendlyName = FULLlineOfText.Substring(indexOfTitle + "<title>".Length, indexOfEndOfTitle - (indexOfTitle + "<title>".Length));
                     }
                 }
 
@@ -318,9 +317,10 @@ namespace ObmeVex.Classes
                     ODCConnectionType = ODCFileAvailable.TypeOfODCConnection.SingleTable;
                     if (CommandText.Length > 0)
                     {
+                        TableSaved = CommandText;
                         // remove dd name
                         if (CatalogSaved.Length > 0)
-                            TableSaved = CommandText.Replace(CatalogSaved, "");
+                            TableSaved = TableSaved.Replace(CatalogSaved, "");
                         // remove schema
                         if (SchemaSaved.Length > 0)
                             TableSaved = TableSaved.Replace(SchemaSaved, "");

@@ -412,10 +412,10 @@ namespace ObmeVex.Forms
                     }
                 }
 
-                if (blnSaveFile == true)
+                // Only a save reached through Finish clears the cancel flag; a failed save keeps
+                // the wizard open.
+                if (blnSaveFile == true && SaveConnectionInfo())
                 {
-                    SaveConnectionInfo();
-                    // Only a save reached through Finish clears the cancel flag.
                     m_blnFormCancelled = false;
                     this.Hide();
                 }
@@ -436,7 +436,7 @@ namespace ObmeVex.Forms
         private const string QUANOZO_REPLACE_TABLECOLLECTION = "12345QUANOZOTableCollectionTableReplace12345";
         private const string QUANOZO_REPLACE_ALWAYSUSECONNECTIONFILE = "12345QUANOZOAlwaysUseConnectionFileReplace12345";
 
-        private void SaveConnectionInfo()
+        private bool SaveConnectionInfo()
         {
             try
             {
@@ -530,12 +530,13 @@ namespace ObmeVex.Forms
                     outfile.Write(saveContents);
                     outfile.Close();
                 }
-
+                return true;
             }
             catch (Exception e)
             {
-                // Errors are only shown here; nothing is rethrown.
+                // Errors are shown here and reported as false; nothing is rethrown.
                 ShowErrorMessage(e.Message);
+                return false;
             }
         }
 

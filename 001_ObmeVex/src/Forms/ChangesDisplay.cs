@@ -414,10 +414,11 @@ namespace ObmeVex.Forms
         
         public void WriteResultsCommaSeparated(string sFile)
         {
+            StreamWriter fileWriter = null;
             try
             {
                 string csvrow = "";
-                StreamWriter fileWriter = new StreamWriter(sFile);
+                fileWriter = new StreamWriter(sFile);
 
                 for (int j = 0; j < dgrdResults.Columns.Count; j++)
                 {
@@ -467,14 +468,23 @@ namespace ObmeVex.Forms
             {
                 throw ex;
             }
+            finally
+            {
+                // A failed write still closes the file, so it is not left locked.
+                if (fileWriter != null)
+                {
+                    fileWriter.Close();
+                }
+            }
         }
 
         public void WriteResultsTabDelimited(string sFile)
         {
+            StreamWriter fileWriter = null;
             try
             {
                 string csvrow = "";
-                StreamWriter fileWriter = new StreamWriter(sFile);
+                fileWriter = new StreamWriter(sFile);
                 for (int j = 0; j < dgrdResults.Columns.Count; j++)
                 {
                     if (dgrdResults.Columns[j].Visible)
@@ -515,6 +525,14 @@ namespace ObmeVex.Forms
             catch (Exception ex)
             {
                 throw ex;
+            }
+            finally
+            {
+                // A failed write still closes the file, so it is not left locked.
+                if (fileWriter != null)
+                {
+                    fileWriter.Close();
+                }
             }
         }
     }

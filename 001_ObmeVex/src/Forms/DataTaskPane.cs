@@ -18,7 +18,7 @@ namespace ObmeVex.Forms
         /// <summary>
         /// FormatWorksheetforEdit writes this marker into ListObject.Comment.
         /// CheckWorksheetForSavedConnection looks for it anywhere in the comment to tell an edit
-        /// table from an import table, because both use the name "QUANOZO Data Table1".
+        /// table from an import table, because both are named "QUANOZO Data Table" and a number.
         /// </summary>
         private const string ListObjectCONNXFOREDIT = "CONNXFOREDIT";
 
@@ -87,8 +87,9 @@ namespace ObmeVex.Forms
         /// </summary>
         public void LoadCONNXODCConnectionsIntoFriendlyNameList()
         {
-            // Only *.odc files directly in this folder are read; subfolders are not searched.
-            string[] fileEntries = Directory.GetFiles(m_sDefaultODCPath, "*.odc");
+            // Only *.odc files directly in this folder are read; subfolders are not searched. With
+            // no My Data Sources folder the path is empty and there are no files.
+            string[] fileEntries = m_sDefaultODCPath.Length > 0 ? Directory.GetFiles(m_sDefaultODCPath, "*.odc") : new string[0];
 
             // Both lists are rebuilt from scratch, so any selection is lost. Callers reselect by
             // name afterwards.
@@ -132,6 +133,7 @@ namespace ObmeVex.Forms
             FindExistingConnections existingOdc = new FindExistingConnections(false, _ObmeVexTitle);
             if (DialogResult.OK == existingOdc.ShowDialog())
                 LoadDataIntoSpreadsheet(existingOdc.ODCFileSelectedByUser);
+            existingOdc.Dispose();
         }
 
         private void btnPaneCreateNewConnection_Click(object sender, EventArgs e)
@@ -174,6 +176,7 @@ namespace ObmeVex.Forms
                     }
                 }
             }
+            existingOdc.Dispose();
         }
 
         private void btnPaneEditDataCreateNewConnection_Click(object sender, EventArgs e)
@@ -224,23 +227,34 @@ namespace ObmeVex.Forms
             // With events off, the Clear and Refresh below raise no Excel sheet or workbook
             // events. Events are switched back on before any message is shown.
             ws.Application.EnableEvents = false;
-
-            _WorksheetManager.CurrentQUANOZOWorksheet.UnProtectAndUnLockCells(ws);
-
-            // Row 1 (the header) is kept. Rows 2 through the insert row are cleared of values and
-            // formatting.
-            Range cells = ws.Range[ws.Cells[2, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
-            cells.Clear();
             string sError = "";
-            _WorksheetManager.CurrentQUANOZOWorksheet.ResetAllTableInformation(ref sError);
-            foreach (ListObject listObjQUANOZO in ws.ListObjects)
+            try
             {
-                if (listObjQUANOZO.Name == "QUANOZO Data Table1")
-                {
-                    listObjQUANOZO.QueryTable.Refresh(false);
+                _WorksheetManager.CurrentQUANOZOWorksheet.UnProtectAndUnLockCells(ws);
 
-                    //Format the worksheet to be read-only with the exception of the columns marked as SQL_YESDATE
-                    FormatWorksheetforEdit(ws, listObjQUANOZO);
+                // Row 1 (the header) is kept. Rows 2 through the insert row are cleared of values and
+                // formatting.
+                Range cells = ws.Range[ws.Cells[2, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
+                cells.Clear();
+                _WorksheetManager.CurrentQUANOZOWorksheet.ResetAllTableInformation(ref sError);
+                foreach (ListObject listObjQUANOZO in ws.ListObjects)
+                {
+                    if (listObjQUANOZO.Name.StartsWith("QUANOZO Data Table"))
+                    {
+                        listObjQUANOZO.QueryTable.Refresh(false);
+
+                        //Format the worksheet to be read-only with the exception of the columns marked as SQL_YESDATE
+                        FormatWorksheetforEdit(ws, listObjQUANOZO);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // A clear or refresh that fails is shown like a reset error; the reset's own
+                // error, when there is one, already tells why.
+                if (sError.Length == 0)
+                {
+                    sError = ex.Message;
                 }
             }
             ws.Application.EnableEvents = true;
@@ -323,9 +337,10 @@ namespace ObmeVex.Forms
                 ListObject listObjQUANOZO = ws.ListObjects.Add(XlListObjectSourceType.xlSrcQuery,
                     "FINDER;" + odcFileSelected.FilePathAndName, false, XlYesNoGuess.xlGuess,
                     ws.Range["A1"]);
-                // Other methods find the table by this exact name. No comment marker is set here,
-                // so CheckWorksheetForSavedConnection returns false for import tables.
-                listObjQUANOZO.Name = "QUANOZO Data Table1";
+                // Other methods find the table by this name and the workbook's free number after
+                // it. No comment marker is set here, so CheckWorksheetForSavedConnection returns
+                // false for import tables.
+                listObjQUANOZO.Name = AddInUtilities.WorkbookUniqueTableName(listObjQUANOZO, ws, "QUANOZO Data Table");
                 listObjQUANOZO.TableStyle = "TableStyleMedium16";
                 listObjQUANOZO.QueryTable.FillAdjacentFormulas = false;
                 listObjQUANOZO.QueryTable.PreserveFormatting = true;
@@ -420,7 +435,7 @@ namespace ObmeVex.Forms
             {
                 foreach (ListObject listObjQUANOZO in ws.ListObjects)
                 {
-                    if (listObjQUANOZO.Name == "QUANOZO Data Table1")
+                    if (listObjQUANOZO.Name.StartsWith("QUANOZO Data Table"))
                     {
                         _WorksheetManager.CurrentQUANOZOWorksheet.UnProtectAndUnLockCells(ws);
                         FormatWorksheetforEdit(ws, listObjQUANOZO);
@@ -445,7 +460,7 @@ namespace ObmeVex.Forms
 
             foreach (ListObject listObjQUANOZO in ws.ListObjects)
             {
-                if (listObjQUANOZO.Name == "QUANOZO Data Table1")
+                if (listObjQUANOZO.Name.StartsWith("QUANOZO Data Table"))
                 {
                     // The ref outputs are filled from every table with the matching name, even
                     // when it lacks the marker and the method returns false. A later match
@@ -503,17 +518,28 @@ namespace ObmeVex.Forms
                 if (_WorksheetManager.CurrentQUANOZOWorksheet.CheckForValidConnAndTableInODCFile(odcFileSeleted, ref sErrorMessage))
                 {
                     ws.Application.EnableEvents = false;
-                    _WorksheetManager.CurrentQUANOZOWorksheet.UnProtectAndUnLockCells(ws);
-                    // Everything in the used range is wiped, not only the old table, before a new
-                    // query table is added at A1.
-                    ws.UsedRange.Cells.Clear();
-                    ListObject listObjQUANOZO = ws.ListObjects.Add(XlListObjectSourceType.xlSrcQuery,
-                    "FINDER;" + odcFileSeleted.FilePathAndName, false, XlYesNoGuess.xlGuess,
-                    ws.Range["A1"]);
+                    try
+                    {
+                        _WorksheetManager.CurrentQUANOZOWorksheet.UnProtectAndUnLockCells(ws);
+                        // Everything in the used range is wiped, not only the old table, before a new
+                        // query table is added at A1.
+                        ws.UsedRange.Cells.Clear();
+                        ListObject listObjQUANOZO = ws.ListObjects.Add(XlListObjectSourceType.xlSrcQuery,
+                        "FINDER;" + odcFileSeleted.FilePathAndName, false, XlYesNoGuess.xlGuess,
+                        ws.Range["A1"]);
 
-                    FormatWorksheetforEdit(ws, listObjQUANOZO);
-                    bReturn = true;
+                        FormatWorksheetforEdit(ws, listObjQUANOZO);
+                        bReturn = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        sErrorMessage = ex.Message;
+                    }
                     ws.Application.EnableEvents = true;
+                    if (sErrorMessage.Length > 0)
+                    {
+                        this.ShowMessageError(sErrorMessage);
+                    }
                 }
             }
             return bReturn;
@@ -528,9 +554,10 @@ namespace ObmeVex.Forms
         private void FormatWorksheetforEdit(Worksheet ws, ListObject listObjQUANOZO)
         {
             // The current worksheet's handler is subscribed before the event is raised further
-            // down, so it receives that raise.
+            // down, so it receives that raise, and is removed again after it, so earlier
+            // worksheets' handlers are not raised again.
             this.WorksheetEditEnabled += new EventHandler(_WorksheetManager.CurrentQUANOZOWorksheet.Worksheet_EditDataEnabled);
-            listObjQUANOZO.Name = "QUANOZO Data Table1";
+            listObjQUANOZO.Name = AddInUtilities.WorkbookUniqueTableName(listObjQUANOZO, ws, "QUANOZO Data Table");
             listObjQUANOZO.Comment = ListObjectCONNXFOREDIT;
             listObjQUANOZO.TableStyle = "TableStyleMedium16";
             listObjQUANOZO.QueryTable.FillAdjacentFormulas = false;
@@ -550,6 +577,7 @@ namespace ObmeVex.Forms
             // against loaded data.
             listObjQUANOZO.QueryTable.Refresh(false);
             OnWorksheetEditEnabled(EventArgs.Empty);
+            this.WorksheetEditEnabled -= new EventHandler(_WorksheetManager.CurrentQUANOZOWorksheet.Worksheet_EditDataEnabled);
 
             //Turn on the data edit pane and select the currently loaded friendly name
             ShowDataTaskPaneInEditMode(false);
@@ -754,6 +782,8 @@ namespace ObmeVex.Forms
                     int i = lstEditDataFriendlyNames.SelectedIndex;
                     lstEditDataFriendlyNames.SelectedItems.Clear();
                     lstEditDataFriendlyNames.Items.RemoveAt(i);
+                    // The file also leaves the import list.
+                    LoadCONNXODCConnectionsIntoFriendlyNameList();
                 }
             }
             if (sErrMessage.Length > 0)
@@ -784,6 +814,8 @@ namespace ObmeVex.Forms
                     int i = lstPaneExistingFriendlyNames.SelectedIndex;
                     lstPaneExistingFriendlyNames.SelectedItems.Clear();
                     lstPaneExistingFriendlyNames.Items.RemoveAt(i);
+                    // The file also leaves the edit list.
+                    LoadCONNXODCConnectionsIntoFriendlyNameList();
                 }
             }
             if (sErrMessage.Length > 0)

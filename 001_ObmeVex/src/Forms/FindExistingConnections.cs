@@ -226,6 +226,11 @@ namespace ObmeVex.Forms
 
         private void lstFriendlyNames_DoubleClick(object sender, EventArgs e)
         {
+            // A double click on empty space, with no connection selected, chooses nothing.
+            if (lstFriendlyNames.SelectedItems.Count == 0)
+            {
+                return;
+            }
             string sMessage = "";
             //if we are selecting an ODC connection to use for editing purposes only
             //then check that this connection can be used
