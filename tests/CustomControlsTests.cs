@@ -36,6 +36,37 @@ namespace ObmeVex.Tests
             Assert.False(builder.ExpressionBuilderCanceled);
             Assert.Equal("UCASE(NAME)", builder.ExpressionToReturnWithoutAlias);
             Assert.Equal("UPPER_NAME", builder.ExpressionAlias);
+
+            builder = Open("UCASE(NAME) AS UPPER_NAME", b =>
+            {
+                RichTextBox alias = Ui.Find<RichTextBox>(b, "txtAlias");
+                typeof(Control).GetMethod("OnEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(alias, new object[] { EventArgs.Empty });
+                alias.Text = "AS UPPER";
+                Ui.Click(b, "btnDone");
+            });
+            Assert.Equal("UCASE(NAME) AS UPPER", builder.ExpressionToReturn);
+            Assert.Equal("UPPER", builder.ExpressionAlias);
+        }
+
+        [Fact]
+        public void ArgumentMissingFromTheTextBeforeTheOneEditedLeavesTheExpression()
+        {
+            string error = null, expression = null;
+            Open("LOCATE('x')", b =>
+            {
+                RichTextBox text = Ui.Find<RichTextBox>(b, "txtExpression");
+                text.Select(8, 0);
+                UltraGrid grid = Ui.Find<UltraGrid>(b, "dgrdExpressionValues");
+                grid.ActiveCell = grid.Rows[2].Cells["Value"];
+                grid.PerformAction(UltraGridAction.EnterEditMode);
+                Timer guard = Ui.OnMessage(DialogResult.OK, shown => error = shown);
+                grid.EditingControl.Text = "1";
+                guard.Stop();
+                expression = text.Text;
+                Ui.Click(b, "btnCancel");
+            });
+            Assert.Null(error);
+            Assert.Equal("LOCATE('x')", expression);
         }
 
         [Fact]
@@ -141,6 +172,20 @@ namespace ObmeVex.Tests
             Ui.Click(_map, "btnDeleteRow");
             Assert.Equal(new[] { "ID", "BORN" }, SourceNames());
             Assert.Equal(new[] { 0, 1 }, _map.GetCopyOfColumnMapSource().Rows.Cast<DataRow>().Select(r => (int)r[ColumnMap.ColumnMap_TargetTableOrder]));
+        }
+
+        [Fact]
+        public void RowsAddedToAnEmptyMapAreNumberedFromZeroAndMove()
+        {
+            ColumnMap map = new ColumnMap { Dock = DockStyle.Fill, TargetTableIsNew = true, CanModifySourceColumns = true, SourceTableID = 1 };
+            _form.Controls.Clear();
+            _form.Controls.Add(map);
+            map.SetupColumnMap("CUSTOMERS", "CLIENTS", false);
+            Ui.Click(map, "btnAddRow");
+            Ui.Click(map, "btnAddRow");
+            map.ColumnMapUltraGrid.Rows[0].Activate();
+            Ui.Click(map, "btnMoveRowDown");
+            Assert.Equal(new[] { 0, 1 }, map.GetCopyOfColumnMapSource().Rows.Cast<DataRow>().Select(r => (int)r[ColumnMap.ColumnMap_TargetTableOrder]));
         }
 
         [Fact]

@@ -1748,14 +1748,14 @@ namespace CustomControls
         {
             // A new row copies the internal table, database, owner and replication IDs from the
             // last row, and takes the highest order plus one. On an empty table the defaults below
-            // are used and the order becomes 1.
+            // are used and the order becomes 0.
             int nSourceInternalTableID = -1;
             int nTargetInternalTableID = -1;
             int nTargetDatabaseID = 0;
             int nTargetTableOwnerID = DBOOwnerID;
             string sTargetTableName = "";
             int nReplicationID = -1;
-            int nTargetTableOrder = 0;
+            int nTargetTableOrder = -1;
 
             foreach (DataRow dr in m_dtblColumnMapSource.Select())
             {

@@ -231,8 +231,8 @@ namespace CustomControls
             try
             {
                 string strAlias = txtAlias.Text;
-                // A leading "AS " typed into the alias box is removed, case-insensitively;
-                // strAlias is not used after this step.
+                // A leading "AS " typed into the alias box is removed, case-insensitively, so the
+                // expression gets one AS.
                 if (strAlias.Length >= 3)
                 {
                     string strAliasStart = strAlias.Substring(0, 3).ToUpper();
@@ -298,13 +298,13 @@ namespace CustomControls
                     // With no existing " AS ", the alias is appended and the cached position
                     // points at the start of the new " AS ".
                     this.m_nLocationOf_AS_InExpression = this.txtExpression.Text.Length;
-                    this.txtExpression.Text = this.txtExpression.Text + " AS " + txtAlias.Text;
+                    this.txtExpression.Text = this.txtExpression.Text + " AS " + strAlias;
                 }
                 else
                 {
                     // Everything after " AS " is replaced. Example: with " AS " at index 10,
                     // characters 0 to 13 are kept and the trimmed alias follows.
-                    this.txtExpression.Text = this.txtExpression.Text.Substring(0, m_nLocationOf_AS_InExpression + 4) + txtAlias.Text.Trim(); //4 includes " AS "
+                    this.txtExpression.Text = this.txtExpression.Text.Substring(0, m_nLocationOf_AS_InExpression + 4) + strAlias.Trim(); //4 includes " AS "
                 }
                 m_blnParseExpression = true;
             }

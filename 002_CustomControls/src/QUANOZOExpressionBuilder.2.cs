@@ -448,7 +448,9 @@ namespace CustomControls
                 switch (sFunctionUpper)
                 {
                     case "LOCATE":
-                        if (nParamIndex == 2)
+                        // With fewer than two arguments in the text there is no second one to
+                        // split after, and the general case below finds no span.
+                        if (nParamIndex == 2 && strArray.Length > 1)
                         {
                             // LOCATE gets a split only for its third argument (index 2). num5
                             // lands on the comma after the second argument and num4 after the

@@ -123,6 +123,11 @@ namespace CustomControls
     {
       get
       {
+        // A leading "AS " typed into the alias box is the keyword, not part of the alias.
+        if (this.txtAlias.Text.ToUpper().StartsWith("AS "))
+        {
+          return this.txtAlias.Text.Substring(3);
+        }
         return this.txtAlias.Text;
       }
     }

@@ -348,8 +348,15 @@ namespace CustomControls
 						    // These unboxing casts need the stored cell types to be exactly
 						    // DbType, int and bool. A DBNull or other type throws to the outer
 						    // catch, which shows the error and stops adding fields for this
-						    // object.
-						    metadataObject.Fields.AddField(column, (DbType)vrow["DataDbType"], (int)vrow["DataLength"], (bool)vrow["IS_NULLABLE"], false, "", "", "", this.ColumnDataTypeName(nDBDataType, nDataLength));
+						    // object. A name that does not parse is added by its text, as below.
+						    if (column == null)
+						    {
+							    metadataObject.Fields.AddField(sColumn);
+						    }
+						    else
+						    {
+							    metadataObject.Fields.AddField(column, (DbType)vrow["DataDbType"], (int)vrow["DataLength"], (bool)vrow["IS_NULLABLE"], false, "", "", "", this.ColumnDataTypeName(nDBDataType, nDataLength));
+						    }
 					    }                        
 				    }
 				    else if (metadataObject.DatabaseStr == sCatalog || metadataObject.DatabaseStr == AddDoubleQuotesIfNotAlreadyThere(sCatalog))
@@ -722,7 +729,8 @@ namespace CustomControls
 			for (int i = 0; i < ArrayList1.Count; i++)
 			{
 				DataSourceObject dso = (DataSourceObject)(ArrayList1[i]);
-				string sTableName = ((SQLQualifiedName)dso.DatabaseObject).QualifiedName;
+				// GetTables registered the names quoted; the check names below are not.
+				string sTableName = ((SQLQualifiedName)dso.DatabaseObject).QualifiedName.Replace("\"", "");
 
 				//Find all columns that belong to the table.
 				foreach(DataRowView vrow in m_dvwTableColumns)
