@@ -1568,7 +1568,7 @@ namespace CustomControls
             {
                 foreach(DataRow drFromCopy in dtblCopy.Select()) 
                 {
-                    if ((int)drFromCopy[ColumnMap_TargetTableOrder] == (int)I2) 
+                    if ((int)drFromCopy[ColumnMap_TargetTableOrder] == I2) 
                     {
                         drNewRow = m_dtblColumnMapSource.NewRow();
                         drNewRow[ColumnMap_ColIndex] = drFromCopy[ColumnMap_ColIndex];

@@ -474,7 +474,7 @@ namespace CustomControls {
       this.ShowInTaskbar = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       this.Text = "QUANOZO Expression Builder";
-      this.Load += new System.EventHandler(this.ExpressionBuilder2_Load);
+      this.Load += new System.EventHandler(this.QUANOZOExpressionBuilder_Load);
       this.splitMain.Panel1.ResumeLayout(false);
       this.splitMain.Panel2.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)(this.splitMain)).EndInit();

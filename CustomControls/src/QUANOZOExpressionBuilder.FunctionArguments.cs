@@ -13,7 +13,7 @@ namespace CustomControls
     {
         private void SetUpFunctionDatagridForSWITCHDECODE(DataRow dr, int nNumberOfArgsToUse, bool bUseHighlightedText)
         {
-            int num = 0;
+            int nRowCount = 0;
             DataRow row = this.m_dtblFunctionArgs.NewRow();
             // Row 0 is the criteria expression. Highlighted expression text becomes its value when
             // asked for; otherwise the type text stands in.
@@ -28,17 +28,18 @@ namespace CustomControls
             row[1] = dr["Parm1type"].ToString();
             row[2] = dr["Parm1desc"].ToString();
             this.m_dtblFunctionArgs.Rows.Add(row);
-            num++;
-            int num2 = nNumberOfArgsToUse - 1;
-            long num4 = 0L;
-            // num3 is the row count at which the compare/result pairs stop: nNumberOfArgsToUse,
-            // less one when the arguments after the first are odd in number. Examples: 4 args give
-            // num3 3, one pair, 4 rows in all; 5 args give num3 5, two pairs, 6 rows in all.
-            Math.DivRem((long) num2, (long) 2L, out num4);
-            int num3 = nNumberOfArgsToUse;
-            if (num4 > 0L)
+            nRowCount++;
+            int nArgsAfterFirst = nNumberOfArgsToUse - 1;
+            long lRemainder = 0L;
+            // nRowCountBeforeDefault is the row count at which the compare/result pairs stop:
+            // nNumberOfArgsToUse, less one when the arguments after the first are odd in number.
+            // Examples: 4 args give 3, one pair, 4 rows in all; 5 args give 5, two pairs, 6 rows
+            // in all.
+            Math.DivRem(nArgsAfterFirst, 2L, out lRemainder);
+            int nRowCountBeforeDefault = nNumberOfArgsToUse;
+            if (lRemainder > 0L)
             {
-                num3--;
+                nRowCountBeforeDefault--;
             }
             int nPlace = 1;
             // The body runs at least once, so even with one argument or fewer one compare/result
@@ -50,15 +51,15 @@ namespace CustomControls
                 row[1] = "any";
                 row[2] = "The" + this.GetNameForIntegerPlaceValue(nPlace) + "expression to be compared to criteria_exp.";
                 this.m_dtblFunctionArgs.Rows.Add(row);
-                num++;
+                nRowCount++;
                 row = this.m_dtblFunctionArgs.NewRow();
                 row[0] = "any";
                 row[1] = "any";
                 row[2] = "The expression to be returned if criteria_exp equals the" + this.GetNameForIntegerPlaceValue(nPlace) + "compare exppression.";
                 this.m_dtblFunctionArgs.Rows.Add(row);
-                num++;
+                nRowCount++;
                 nPlace++;
-                if (num >= num3)
+                if (nRowCount >= nRowCountBeforeDefault)
                 {
                     break;
                 }
@@ -70,7 +71,7 @@ namespace CustomControls
             row[1] = dr["Parm6type"].ToString();
             row[2] = dr["Parm6desc"].ToString();
             this.m_dtblFunctionArgs.Rows.Add(row);
-            num++;
+            nRowCount++;
         }
 
         private void AddMoreArgumentsForSWITCHDECODEToGrid()
@@ -80,8 +81,8 @@ namespace CustomControls
             {
                 // Rows other than the criteria row and the final row come in pairs, so 4 rows give
                 // 1 pair and the new pair is named "second".
-                int num = (this.m_dtblFunctionArgs.Rows.Count - 2) / 2;
-                nameForIntegerPlaceValue = this.GetNameForIntegerPlaceValue(num + 1);
+                int nPairCount = (this.m_dtblFunctionArgs.Rows.Count - 2) / 2;
+                nameForIntegerPlaceValue = this.GetNameForIntegerPlaceValue(nPairCount + 1);
             }
             catch
             {
@@ -95,28 +96,28 @@ namespace CustomControls
             for (int i = 0; i < (table.Rows.Count - 1); i++)
             {
                 DataRow row = table.Rows[i];
-                DataRow row2 = this.m_dtblFunctionArgs.NewRow();
-                row2[0] = row[0];
-                row2[1] = row[1];
-                row2[2] = row[2];
-                this.m_dtblFunctionArgs.Rows.Add(row2);
+                DataRow drCopy = this.m_dtblFunctionArgs.NewRow();
+                drCopy[0] = row[0];
+                drCopy[1] = row[1];
+                drCopy[2] = row[2];
+                this.m_dtblFunctionArgs.Rows.Add(drCopy);
             }
-            DataRow row3 = this.m_dtblFunctionArgs.NewRow();
-            row3[0] = "any";
-            row3[1] = "any";
-            row3[2] = "The" + nameForIntegerPlaceValue + "expression to be compared to criteria_exp.";
-            this.m_dtblFunctionArgs.Rows.Add(row3);
-            row3 = this.m_dtblFunctionArgs.NewRow();
-            row3[0] = "any";
-            row3[1] = "any";
-            row3[2] = "The expression to be returned if criteria_exp equals the" + nameForIntegerPlaceValue + "compare exppression.";
-            this.m_dtblFunctionArgs.Rows.Add(row3);
-            DataRow row4 = table.Rows[table.Rows.Count - 1];
-            DataRow row5 = this.m_dtblFunctionArgs.NewRow();
-            row5[0] = row4[0];
-            row5[1] = row4[1];
-            row5[2] = row4[2];
-            this.m_dtblFunctionArgs.Rows.Add(row5);
+            DataRow drPair = this.m_dtblFunctionArgs.NewRow();
+            drPair[0] = "any";
+            drPair[1] = "any";
+            drPair[2] = "The" + nameForIntegerPlaceValue + "expression to be compared to criteria_exp.";
+            this.m_dtblFunctionArgs.Rows.Add(drPair);
+            drPair = this.m_dtblFunctionArgs.NewRow();
+            drPair[0] = "any";
+            drPair[1] = "any";
+            drPair[2] = "The expression to be returned if criteria_exp equals the" + nameForIntegerPlaceValue + "compare exppression.";
+            this.m_dtblFunctionArgs.Rows.Add(drPair);
+            DataRow drDefault = table.Rows[table.Rows.Count - 1];
+            DataRow drDefaultCopy = this.m_dtblFunctionArgs.NewRow();
+            drDefaultCopy[0] = drDefault[0];
+            drDefaultCopy[1] = drDefault[1];
+            drDefaultCopy[2] = drDefault[2];
+            this.m_dtblFunctionArgs.Rows.Add(drDefaultCopy);
             // The grid only rewrites the expression once a function has been added to the text.
             if (this.m_blnUpdateExpressionFromParamGrid)
             {
@@ -131,7 +132,6 @@ namespace CustomControls
         /// </summary>
         private string GetNameForIntegerPlaceValue(int nPlace)
         {
-            string str = " ";
             switch (nPlace)
             {
                 case 1:
@@ -167,7 +167,7 @@ namespace CustomControls
                 case 11:
                     return " eleventh ";
             }
-            return str;
+            return " ";
         }
 
         /// <summary>
@@ -179,49 +179,49 @@ namespace CustomControls
         {
             int selectionStart = this.txtExpression.SelectionStart;
             int nLoc = -1;
-            int num3 = -1;
+            int nLocOfCloseParen = -1;
             // No break: among CharType 1 pairs enclosing the cursor, the last in row order wins.
             for (int i = 0; i < dtblChars.Rows.Count; i++)
             {
                 DataRow row = dtblChars.Rows[i];
-                int num5 = (int) row["CharType"];
-                int num6 = (int) row["Location"];
-                int num7 = (int) row["MatchLocation"];
-                if (((num5 == 1) && ((num6 <= selectionStart) && (selectionStart <= num7))) && !((bool) row["Deleted"]))
+                int nCharType = (int) row["CharType"];
+                int nLocation = (int) row["Location"];
+                int nMatchLocation = (int) row["MatchLocation"];
+                if (((nCharType == ParseTable_TypeOpenParen) && ((nLocation <= selectionStart) && (selectionStart <= nMatchLocation))) && !((bool) row["Deleted"]))
                 {
                     nLoc = (int) row["Location"];
-                    num3 = (int) row["MatchLocation"];
+                    nLocOfCloseParen = (int) row["MatchLocation"];
                 }
             }
-            bool flag = false;
-            if ((nLoc > -1) && (num3 > -1))
+            bool blnFound = false;
+            if ((nLoc > -1) && (nLocOfCloseParen > -1))
             {
-                int num8 = 0;
+                int nParameterCount = 0;
                 foreach (DataRow funcRow in this.m_dtblCnxFuncs.Rows)
                 {
                     int length = funcRow["Name"].ToString().Length;
-                    string str = funcRow["Name"].ToString();
+                    string sFunctionName = funcRow["Name"].ToString();
                     // The function name must end right before the open paren, whitespace between
                     // them ignored. The compare is case-insensitive, and names longer than the
                     // preceding text are skipped.
-                    string str2 = this.txtExpression.Text.Substring(0, nLoc).Trim();
-                    int num11 = str2.Length - length;
-                    if (num11 <= -1)
+                    string sTextBeforeParen = this.txtExpression.Text.Substring(0, nLoc).Trim();
+                    int nNameStart = sTextBeforeParen.Length - length;
+                    if (nNameStart <= -1)
                     {
                         continue;
                     }
-                    str2 = str2.Substring(num11, length);
-                    if (str2.Equals(str, StringComparison.OrdinalIgnoreCase))
+                    sTextBeforeParen = sTextBeforeParen.Substring(nNameStart, length);
+                    if (sTextBeforeParen.Equals(sFunctionName, StringComparison.OrdinalIgnoreCase))
                     {
-                        num8 = (int) funcRow["Parameters"];
-                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, str);
-                        flag = true;
+                        nParameterCount = (int) funcRow["Parameters"];
+                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, sFunctionName);
+                        blnFound = true;
                         break;
                     }
                 }
-                if (flag && (num8 > 0))
+                if (blnFound && (nParameterCount > 0))
                 {
-                    this.SetParameterInGrid(ref dtblChars, nLoc, num3, selectionStart);
+                    this.SetParameterInGrid(ref dtblChars, nLoc, nLocOfCloseParen, selectionStart);
                 }
             }
             else
@@ -229,59 +229,59 @@ namespace CustomControls
                 // The cursor is inside no pair, so the first open paren at or after it is used.
                 for (int j = 0; j < dtblChars.Rows.Count; j++)
                 {
-                    DataRow row2 = dtblChars.Rows[j];
-                    int num13 = (int) row2["CharType"];
-                    int num14 = (int) row2["Location"];
-                    if (((num13 == 1) && (selectionStart <= num14)) && !((bool) row2["Deleted"]))
+                    DataRow drChar = dtblChars.Rows[j];
+                    int nCharType = (int) drChar["CharType"];
+                    int nLocation = (int) drChar["Location"];
+                    if (((nCharType == ParseTable_TypeOpenParen) && (selectionStart <= nLocation)) && !((bool) drChar["Deleted"]))
                     {
-                        nLoc = (int) row2["Location"];
-                        num3 = (int) row2["MatchLocation"];
+                        nLoc = (int) drChar["Location"];
+                        nLocOfCloseParen = (int) drChar["MatchLocation"];
                         break;
                     }
                 }
-                if ((nLoc > -1) && (num3 > -1))
+                if ((nLoc > -1) && (nLocOfCloseParen > -1))
                 {
-                    int num9 = 0;
+                    int nParameterCount = 0;
                     foreach (DataRow funcRow2 in this.m_dtblCnxFuncs.Rows)
                     {
-                        int num10 = funcRow2["Name"].ToString().Length;
-                        string str3 = funcRow2["Name"].ToString();
-                        string str4 = this.txtExpression.Text.Substring(0, nLoc).Trim();
-                        int num12 = this.txtExpression.Text.Substring(0, nLoc).Length - this.txtExpression.Text.Substring(0, nLoc).Trim().Length;
-                        int num16 = str4.Length - num10;
-                        if (num16 <= -1)
+                        int nNameLength = funcRow2["Name"].ToString().Length;
+                        string sFunctionName = funcRow2["Name"].ToString();
+                        string sTextBeforeParen = this.txtExpression.Text.Substring(0, nLoc).Trim();
+                        int nTrimmedSpaces = this.txtExpression.Text.Substring(0, nLoc).Length - this.txtExpression.Text.Substring(0, nLoc).Trim().Length;
+                        int nNameStart = sTextBeforeParen.Length - nNameLength;
+                        if (nNameStart <= -1)
                         {
                             continue;
                         }
-                        str4 = str4.Substring(num16, num10);
-                        if (!str4.Equals(str3, StringComparison.OrdinalIgnoreCase))
+                        sTextBeforeParen = sTextBeforeParen.Substring(nNameStart, nNameLength);
+                        if (!sTextBeforeParen.Equals(sFunctionName, StringComparison.OrdinalIgnoreCase))
                         {
                             continue;
                         }
-                        // num15 is where the name starts. Example "x + SUM (a)": paren at 8, name
-                        // length 3, one space trimmed, so num15 is 4 and a cursor from 4 to 8
-                        // counts as on SUM.
-                        int num15 = nLoc - (num10 + num12);
-                        if ((num15 > selectionStart) || (selectionStart > nLoc))
+                        // nNameLocation is where the name starts. Example "x + SUM (a)": paren at
+                        // 8, name length 3, one space trimmed, so nNameLocation is 4 and a cursor
+                        // from 4 to 8 counts as on SUM.
+                        int nNameLocation = nLoc - (nNameLength + nTrimmedSpaces);
+                        if ((nNameLocation > selectionStart) || (selectionStart > nLoc))
                         {
                             // A matching name with the cursor outside it ends the search; no other
                             // function is tried.
                             break;
                         }
-                        num9 = (int) funcRow2["Parameters"];
-                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, str3);
-                        flag = true;
+                        nParameterCount = (int) funcRow2["Parameters"];
+                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, sFunctionName);
+                        blnFound = true;
                         break;
                     }
-                    if (flag && (num9 > 0))
+                    if (blnFound && (nParameterCount > 0))
                     {
                         // nLoc + 1, just inside the paren, stands in for the cursor so the first
                         // argument is taken.
-                        this.SetParameterInGrid(ref dtblChars, nLoc, num3, nLoc + 1);
+                        this.SetParameterInGrid(ref dtblChars, nLoc, nLocOfCloseParen, nLoc + 1);
                     }
                 }
             }
-            if (!flag)
+            if (!blnFound)
             {
                 this.ClearFunctionSelection();
             }
@@ -291,10 +291,10 @@ namespace CustomControls
 
         private bool FillParameterInExpressionTextVars(ref DataTable dtblChars, int nParamIndex)
         {
-            int num = -1;
-            int num2 = -1;
+            int nLocOfOpenParen = -1;
+            int nLocOfCloseParen = -1;
             // Overload for callers that do not need the paren positions.
-            return this.FillParameterInExpressionTextVars(ref dtblChars, nParamIndex, ref num, ref num2);
+            return this.FillParameterInExpressionTextVars(ref dtblChars, nParamIndex, ref nLocOfOpenParen, ref nLocOfCloseParen);
         }
 
         /// <summary>
@@ -305,17 +305,17 @@ namespace CustomControls
         /// </summary>
         private bool FillParameterInExpressionTextVars(ref DataTable dtblChars, int nParamIndex, ref int nLocOfOpenParen, ref int nLocOfCloseParen)
         {
-            bool flag = false;
+            bool blnFound = false;
             int nLoc = this.m_nCursorHoldLocation;
             nLocOfOpenParen = -1;
             nLocOfCloseParen = -1;
             for (int i = 0; i < dtblChars.Rows.Count; i++)
             {
                 DataRow row = dtblChars.Rows[i];
-                int num3 = (int) row["CharType"];
-                int num4 = (int) row["Location"];
-                int num5 = (int) row["MatchLocation"];
-                if (((num3 == 1) && ((num4 <= nLoc) && (nLoc <= num5))) && !((bool) row["Deleted"]))
+                int nCharType = (int) row["CharType"];
+                int nLocation = (int) row["Location"];
+                int nMatchLocation = (int) row["MatchLocation"];
+                if (((nCharType == ParseTable_TypeOpenParen) && ((nLocation <= nLoc) && (nLoc <= nMatchLocation))) && !((bool) row["Deleted"]))
                 {
                     nLocOfOpenParen = (int) row["Location"];
                     nLocOfCloseParen = (int) row["MatchLocation"];
@@ -323,28 +323,28 @@ namespace CustomControls
             }
             if ((nLocOfOpenParen > -1) && (nLocOfCloseParen > -1))
             {
-                int num6 = 0;
+                int nParameterCount = 0;
                 string sFunctionName = "";
-                foreach (DataRow row2 in this.m_dtblCnxFuncs.Rows)
+                foreach (DataRow funcRow in this.m_dtblCnxFuncs.Rows)
                 {
-                    int length = row2["Name"].ToString().Length;
-                    sFunctionName = row2["Name"].ToString();
-                    string str2 = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim();
-                    int num8 = str2.Length - length;
-                    if (num8 <= -1)
+                    int length = funcRow["Name"].ToString().Length;
+                    sFunctionName = funcRow["Name"].ToString();
+                    string sTextBeforeParen = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim();
+                    int nNameStart = sTextBeforeParen.Length - length;
+                    if (nNameStart <= -1)
                     {
                         continue;
                     }
-                    str2 = str2.Substring(num8, length);
-                    if (str2.Equals(sFunctionName, StringComparison.OrdinalIgnoreCase))
+                    sTextBeforeParen = sTextBeforeParen.Substring(nNameStart, length);
+                    if (sTextBeforeParen.Equals(sFunctionName, StringComparison.OrdinalIgnoreCase))
                     {
-                        num6 = (int) row2["Parameters"];
+                        nParameterCount = (int) funcRow["Parameters"];
                         this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, sFunctionName);
-                        flag = true;
+                        blnFound = true;
                         break;
                     }
                 }
-                if (flag && (num6 > 0))
+                if (blnFound && (nParameterCount > 0))
                 {
                     this.SplitParameterFunction(ref dtblChars, nLocOfOpenParen, nLocOfCloseParen, nParamIndex, sFunctionName);
                 }
@@ -355,53 +355,53 @@ namespace CustomControls
                 nLocOfCloseParen = -1;
                 for (int j = 0; j < dtblChars.Rows.Count; j++)
                 {
-                    DataRow row3 = dtblChars.Rows[j];
-                    int num10 = (int) row3["CharType"];
-                    int num11 = (int) row3["Location"];
-                    if (((num10 == 1) && (nLoc <= num11)) && !((bool) row3["Deleted"]))
+                    DataRow drChar = dtblChars.Rows[j];
+                    int nCharType = (int) drChar["CharType"];
+                    int nLocation = (int) drChar["Location"];
+                    if (((nCharType == ParseTable_TypeOpenParen) && (nLoc <= nLocation)) && !((bool) drChar["Deleted"]))
                     {
-                        nLocOfOpenParen = (int) row3["Location"];
-                        nLocOfCloseParen = (int) row3["MatchLocation"];
+                        nLocOfOpenParen = (int) drChar["Location"];
+                        nLocOfCloseParen = (int) drChar["MatchLocation"];
                         break;
                     }
                 }
                 if ((nLocOfOpenParen > -1) && (nLocOfCloseParen > -1))
                 {
-                    int num12 = 0;
-                    string str3 = "";
-                    foreach (DataRow row4 in this.m_dtblCnxFuncs.Rows)
+                    int nParameterCount = 0;
+                    string sFunctionName = "";
+                    foreach (DataRow funcRow in this.m_dtblCnxFuncs.Rows)
                     {
-                        int num13 = row4["Name"].ToString().Length;
-                        str3 = row4["Name"].ToString();
-                        string str4 = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim();
-                        int num14 = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Length - this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim().Length;
-                        int num15 = str4.Length - num13;
-                        if (num15 <= -1)
+                        int nNameLength = funcRow["Name"].ToString().Length;
+                        sFunctionName = funcRow["Name"].ToString();
+                        string sTextBeforeParen = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim();
+                        int nTrimmedSpaces = this.txtExpression.Text.Substring(0, nLocOfOpenParen).Length - this.txtExpression.Text.Substring(0, nLocOfOpenParen).Trim().Length;
+                        int nNameStart = sTextBeforeParen.Length - nNameLength;
+                        if (nNameStart <= -1)
                         {
                             continue;
                         }
-                        str4 = str4.Substring(num15, num13);
-                        if (!str4.Equals(str3, StringComparison.OrdinalIgnoreCase))
+                        sTextBeforeParen = sTextBeforeParen.Substring(nNameStart, nNameLength);
+                        if (!sTextBeforeParen.Equals(sFunctionName, StringComparison.OrdinalIgnoreCase))
                         {
                             continue;
                         }
-                        int num16 = nLocOfOpenParen - (num13 + num14);
-                        if ((num16 > nLoc) || (nLoc > nLocOfOpenParen))
+                        int nNameLocation = nLocOfOpenParen - (nNameLength + nTrimmedSpaces);
+                        if ((nNameLocation > nLoc) || (nLoc > nLocOfOpenParen))
                         {
                             break;
                         }
-                        num12 = (int) row4["Parameters"];
-                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, str3);
-                        flag = true;
+                        nParameterCount = (int) funcRow["Parameters"];
+                        this.RecurseNodes(this.treeQUANOZOFunctions.Nodes, sFunctionName);
+                        blnFound = true;
                         break;
                     }
-                    if (flag && (num12 > 0))
+                    if (blnFound && (nParameterCount > 0))
                     {
-                        this.SplitParameterFunction(ref dtblChars, nLocOfOpenParen, nLocOfCloseParen, nParamIndex, str3);
+                        this.SplitParameterFunction(ref dtblChars, nLocOfOpenParen, nLocOfCloseParen, nParamIndex, sFunctionName);
                     }
                 }
             }
-            return flag;
+            return blnFound;
         }
 
         private void SplitParameterFunction(ref DataTable dtblChars, int nLocOfOpenParen, int nLocOfCloseParen, int nParamIndex, string sFunctionName)
@@ -409,24 +409,24 @@ namespace CustomControls
             string text = this.txtExpression.Text;
             foreach (DataRow row in dtblChars.Rows)
             {
-                if (!((bool) row["Deleted"]) || (0 == ((int) row["CharType"])))
+                if (!((bool) row["Deleted"]) || (ParseTable_TypeSingleQuote == ((int) row["CharType"])))
                 {
-                    int num = (int) row["Location"];
-                    int num2 = (int) row["MatchLocation"];
-                    if (nLocOfOpenParen < num)
+                    int nLocation = (int) row["Location"];
+                    int nMatchLocation = (int) row["MatchLocation"];
+                    if (nLocOfOpenParen < nLocation)
                     {
-                        if ((1 != ((int) row["CharType"])) && ((0 != ((int) row["CharType"])) || (num2 < num)))
+                        if ((ParseTable_TypeOpenParen != ((int) row["CharType"])) && ((ParseTable_TypeSingleQuote != ((int) row["CharType"])) || (nMatchLocation < nLocation)))
                         {
                             continue;
                         }
-                        string str = text.Substring(0, num);
-                        string str2 = text.Substring(num2);
-                        string str3 = text.Substring(num, num2 - num);
+                        string sBefore = text.Substring(0, nLocation);
+                        string sAfter = text.Substring(nMatchLocation);
+                        string sBetween = text.Substring(nLocation, nMatchLocation - nLocation);
                         // Commas inside nested parentheses and quoted strings after the function's
                         // own paren become "x", so the split below yields only top-level arguments. The replacement
                         // keeps the length, so offsets found in this masked text still index
                         // txtExpression.Text, which is what the substrings below read.
-                        text = str + str3.Replace(",", "x") + str2;
+                        text = sBefore + sBetween.Replace(",", "x") + sAfter;
                     }
                     else
                     {
@@ -435,13 +435,12 @@ namespace CustomControls
                 }
             }
             string paramContentString = text.Substring(nLocOfOpenParen + 1, (nLocOfCloseParen - nLocOfOpenParen) - 1);
-            string str6 = ",";
-            string[] strArray = paramContentString.Split(str6.ToCharArray());
+            string[] strArray = paramContentString.Split(ParseTable_Comma);
             int nParamCounter = 0;
             int nParamComma = 0;
-            int num5 = 0;
-            int num4 = 0;
-            bool flag = false;
+            int nSplitStart = 0;
+            int nSplitEnd = 0;
+            bool blnSplitSet = false;
             string sFunctionUpper = sFunctionName.ToUpper();
             if (sFunctionUpper != null)
             {
@@ -452,27 +451,27 @@ namespace CustomControls
                         // split after, and the general case below finds no span.
                         if (nParamIndex == 2 && strArray.Length > 1)
                         {
-                            // LOCATE gets a split only for its third argument (index 2). num5
-                            // lands on the comma after the second argument and num4 after the
-                            // third, so the replaced span includes that comma. Example
-                            // "LOCATE(a,b,c)": open paren 6, num5 10, num4 12, giving "LOCATE(a,b"
-                            // and ")".
-                            num5 = (nLocOfOpenParen + 1) + strArray[0].Length;
-                            num5++;
-                            num5 += strArray[1].Length;
+                            // LOCATE gets a split only for its third argument (index 2).
+                            // nSplitStart lands on the comma after the second argument and
+                            // nSplitEnd after the third, so the replaced span includes that comma.
+                            // Example "LOCATE(a,b,c)": open paren 6, nSplitStart 10, nSplitEnd 12,
+                            // giving "LOCATE(a,b" and ")".
+                            nSplitStart = (nLocOfOpenParen + 1) + strArray[0].Length;
+                            nSplitStart++;
+                            nSplitStart += strArray[1].Length;
                             if (strArray.Length != 3)
                             {
                                 // With no third argument nothing is removed; the split is an
                                 // insertion point at the end of the second argument.
-                                num4 = num5;
+                                nSplitEnd = nSplitStart;
                             }
                             else
                             {
-                                num4 = (num5 + 1) + strArray[2].Length;
+                                nSplitEnd = (nSplitStart + 1) + strArray[2].Length;
                             }
-                            flag = true;
-                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, num5);
-                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(num4, this.txtExpression.Text.Length - num4);
+                            blnSplitSet = true;
+                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, nSplitStart);
+                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(nSplitEnd, this.txtExpression.Text.Length - nSplitEnd);
                         }
                         break;
 
@@ -486,65 +485,66 @@ namespace CustomControls
                             {
                                 nParamComma += strArray[i].Length + 1;
                             }
-                            // Dropping the last +1 puts num5 on the comma before the default.
+                            // Dropping the last +1 puts nSplitStart on the comma before the
+                            // default.
                             // Example "DECODE(x,a,b,d)" with 4 grid rows: sum 6, minus 1 is 5,
-                            // num5 12, num4 14, giving "DECODE(x,a,b" and ")".
+                            // nSplitStart 12, nSplitEnd 14, giving "DECODE(x,a,b" and ")".
                             nParamComma--;
-                            num5 = (nLocOfOpenParen + 1) + nParamComma;
+                            nSplitStart = (nLocOfOpenParen + 1) + nParamComma;
                             // The default is in the text only when the argument count equals the
                             // grid row count; otherwise the split is an insertion point.
                             if (this.m_dtblFunctionArgs.Rows.Count == strArray.Length)
                             {
-                                num4 = (num5 + 1) + strArray[this.m_dtblFunctionArgs.Rows.Count - 1].Length;
+                                nSplitEnd = (nSplitStart + 1) + strArray[this.m_dtblFunctionArgs.Rows.Count - 1].Length;
                             }
                             else
                             {
-                                num4 = num5;
+                                nSplitEnd = nSplitStart;
                             }
-                            flag = true;
-                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, num5);
-                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(num4, this.txtExpression.Text.Length - num4);
+                            blnSplitSet = true;
+                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, nSplitStart);
+                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(nSplitEnd, this.txtExpression.Text.Length - nSplitEnd);
                         }
                         break;
 
                     case "CNXPREFERENCE":
-                        // Only when appending past the existing arguments: num5 becomes the
-                        // closing paren and ", " is added to the start piece so the new argument
-                        // is separated.
+                        // Only when appending past the existing arguments: nSplitStart becomes
+                        // the closing paren and ", " is added to the start piece so the new
+                        // argument is separated.
                         if ((nParamIndex + 1) > strArray.Length)
                         {
-                            foreach (string str7 in strArray)
+                            foreach (string sArg in strArray)
                             {
-                                nParamComma += str7.Length + 1;
+                                nParamComma += sArg.Length + 1;
                             }
                             nParamComma--;
-                            num5 = (nLocOfOpenParen + 1) + nParamComma;
-                            num4 = num5;
-                            flag = true;
-                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, num5);
+                            nSplitStart = (nLocOfOpenParen + 1) + nParamComma;
+                            nSplitEnd = nSplitStart;
+                            blnSplitSet = true;
+                            this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, nSplitStart);
                             this.m_strStartOfParamExpressionSplit += ", ";
-                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(num4, this.txtExpression.Text.Length - num4);
+                            this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(nSplitEnd, this.txtExpression.Text.Length - nSplitEnd);
                         }
                         break;
                 }
             }
-            if (!flag)
+            if (!blnSplitSet)
             {
                 // General case: the argument at nParamIndex is cut out, leaving the text before it
                 // and after it. If nParamIndex is past the last argument both offsets stay 0.
-                foreach (string str8 in strArray)
+                foreach (string sArg in strArray)
                 {
                     if (nParamIndex == nParamCounter)
                     {
-                        num5 = (nLocOfOpenParen + 1) + nParamComma;
-                        num4 = num5 + str8.Length;
+                        nSplitStart = (nLocOfOpenParen + 1) + nParamComma;
+                        nSplitEnd = nSplitStart + sArg.Length;
                         break;
                     }
-                    nParamComma += str8.Length + 1;
+                    nParamComma += sArg.Length + 1;
                     nParamCounter++;
                 }
-                this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, num5);
-                this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(num4, this.txtExpression.Text.Length - num4);
+                this.m_strStartOfParamExpressionSplit = this.txtExpression.Text.Substring(0, nSplitStart);
+                this.m_strEndOfParamInExpressionSplit = this.txtExpression.Text.Substring(nSplitEnd, this.txtExpression.Text.Length - nSplitEnd);
             }
         }
 
@@ -571,13 +571,13 @@ namespace CustomControls
 
         private string GetExpressionWithoutAlias()
         {
-            string str = this.txtExpression.Text;
-            int num = this.IndexOfASAliasInExpressionText();
-            if (num > -1)
+            string sExpression = this.txtExpression.Text;
+            int nIndexOfAlias = this.IndexOfASAliasInExpressionText();
+            if (nIndexOfAlias > -1)
             {
-                str = this.txtExpression.Text.Substring(0, num);
+                sExpression = this.txtExpression.Text.Substring(0, nIndexOfAlias);
             }
-            return str;
+            return sExpression;
         }
 
         /// <summary>
@@ -587,20 +587,20 @@ namespace CustomControls
         /// </summary>
         private int IndexOfASAliasInExpressionText()
         {
-            string str = this.txtExpression.Text.ToUpper();
+            string sExpression = this.txtExpression.Text.ToUpper();
             foreach (DataRow row in this.m_dtblSearchChars.Rows)
             {
-                if ((0 == ((int) row["CharType"])) && (((int) row["Location"]) < ((int) row["MatchLocation"])))
+                if ((ParseTable_TypeSingleQuote == ((int) row["CharType"])) && (((int) row["Location"]) < ((int) row["MatchLocation"])))
                 {
-                    int num2 = (int) row["Location"];
-                    int num3 = (int) row["MatchLocation"];
-                    string str2 = str.Substring(0, num2);
-                    string str3 = str.Substring(num3);
-                    string str4 = str.Substring(num2, num3 - num2);
-                    str = str2 + str4.Replace("AS", "XX") + str3;
+                    int nLocation = (int) row["Location"];
+                    int nMatchLocation = (int) row["MatchLocation"];
+                    string sBefore = sExpression.Substring(0, nLocation);
+                    string sAfter = sExpression.Substring(nMatchLocation);
+                    string sBetween = sExpression.Substring(nLocation, nMatchLocation - nLocation);
+                    sExpression = sBefore + sBetween.Replace("AS", "XX") + sAfter;
                 }
             }
-            return str.IndexOf(" AS ");
+            return sExpression.IndexOf(" AS ");
         }
 
         private void RecurseNodes(TreeNodesCollection node, string sFuncName)
@@ -732,12 +732,12 @@ namespace CustomControls
         private void btnMoreValuesInFunctionArgumentsGrid_Click(object sender, EventArgs e)
         {
             // Expects a selected node. Only SWITCH, DECODE and CNXPREFERENCE take more arguments.
-            string str = this.treeQUANOZOFunctions.SelectedNodes[0].Text.ToUpper();
-            if ((str == "SWITCH") || (str == "DECODE"))
+            string sFunctionName = this.treeQUANOZOFunctions.SelectedNodes[0].Text.ToUpper();
+            if ((sFunctionName == "SWITCH") || (sFunctionName == "DECODE"))
             {
                 this.AddMoreArgumentsForSWITCHDECODEToGrid();
             }
-            else if (str == "CNXPREFERENCE")
+            else if (sFunctionName == "CNXPREFERENCE")
             {
                 this.AddMoreArgumentsForCNXPREFERENCEToGrid();
             }
@@ -749,17 +749,16 @@ namespace CustomControls
             // and an accepted value is kept in m_nCNXPREFERENCEOriginalLikeClauseCount.
             if ((this.treeQUANOZOFunctions.SelectedNodes[0].Text.ToUpper() == "CNXPREFERENCE") && (e.Cell.Row.Index == 0))
             {
-                bool flag = false;
+                bool blnNotAnInteger = false;
                 try
                 {
-                    int num = Convert.ToInt32(e.Cell.Text);
-                    this.m_nCNXPREFERENCEOriginalLikeClauseCount = num;
+                    this.m_nCNXPREFERENCEOriginalLikeClauseCount = Convert.ToInt32(e.Cell.Text);
                 }
                 catch
                 {
-                    flag = true;
+                    blnNotAnInteger = true;
                 }
-                if (flag)
+                if (blnNotAnInteger)
                 {
                     e.Cancel = true;
                 }
@@ -774,8 +773,7 @@ namespace CustomControls
             {
                 try
                 {
-                    int num = Convert.ToInt32(e.Cell.Text);
-                    this.m_nCNXPREFERENCEOriginalLikeClauseCount = num;
+                    this.m_nCNXPREFERENCEOriginalLikeClauseCount = Convert.ToInt32(e.Cell.Text);
                 }
                 catch
                 {
@@ -797,16 +795,16 @@ namespace CustomControls
                 UIElement elementFromPoint = this.dgrdExpressionValues.DisplayLayout.UIElement.ElementFromPoint(this.dgrdExpressionValues.PointToClient(new Point(e.X, e.Y)));
                 try
                 {
-                    UltraGridCell context = (UltraGridCell) elementFromPoint.GetContext(typeof(UltraGridCell));
-                    if (context != null)
+                    UltraGridCell cell = (UltraGridCell) elementFromPoint.GetContext(typeof(UltraGridCell));
+                    if (cell != null)
                     {
-                        this.dgrdExpressionValues.ActiveCell = context;
+                        this.dgrdExpressionValues.ActiveCell = cell;
                         this.dgrdExpressionValues.PerformAction(UltraGridAction.EnterEditMode, false, false);
                         // The text goes into the row's first cell whatever cell it was dropped on,
                         // after entering edit mode, and is then pushed into the expression. Any
                         // exception is swallowed.
-                        context.Row.Cells[0].Value = text;
-                        this.ChangetxtExpressionfromCellChange(context);
+                        cell.Row.Cells[0].Value = text;
+                        this.ChangetxtExpressionfromCellChange(cell);
                     }
                 }
                 catch
@@ -837,18 +835,16 @@ namespace CustomControls
             UltraGridCell activeCell = grid.ActiveCell;
             if (((activeCell != null) && (activeCell.Column.Key == "Value")) && (activeCell.EditorResolved.Value != null))
             {
-                EmbeddableEditorBase base2 = activeCell.EditorResolved;
-                if (!(base2.Value is DBNull))
+                EmbeddableEditorBase editor = activeCell.EditorResolved;
+                if (!(editor.Value is DBNull))
                 {
-                    string text = "'";
-                    char[] chArray = text.ToCharArray();
-                    string[] strArray = base2.Value.ToString().Split(chArray);
+                    string[] strArray = editor.Value.ToString().Split(ParseTable_Quote.ToCharArray());
                     // Splitting on a quote gives an even piece count only when the quotes are odd
                     // in number, so a closing quote is appended. Example "'abc" gives 2 pieces and
                     // becomes "'abc'"; "'a'" gives 3 and is unchanged.
                     if ((strArray.Length % 2) == 0)
                     {
-                        base2.Value = base2.Value + "'";
+                        editor.Value = editor.Value + "'";
                     }
                 }
             }

@@ -168,7 +168,7 @@ namespace CustomControls
         this.StartPosition = FormStartPosition.CenterParent;
     }
 
-    private void ExpressionBuilder2_Load(object sender, EventArgs e)
+    private void QUANOZOExpressionBuilder_Load(object sender, EventArgs e)
     {
       try
       {
@@ -297,8 +297,8 @@ namespace CustomControls
       this.m_dtblFunctionArgs.Columns.Add("Value", typeof (string));
       this.m_dtblFunctionArgs.Columns.Add("Argument", typeof (string));
       this.m_dtblFunctionArgs.Columns.Add(QUANOZOExpressionBuilder.CnxFuncs_Description, typeof (string));
-      this.dgrdFunctionName.DataSource = (object) this.m_dtblFunctionName;
-      this.dgrdExpressionValues.DataSource = (object) this.m_dtblFunctionArgs;
+      this.dgrdFunctionName.DataSource = this.m_dtblFunctionName;
+      this.dgrdExpressionValues.DataSource = this.m_dtblFunctionArgs;
     }
 
     private void treeQUANOZOFunctions_AfterSelect(object sender, Infragistics.Win.UltraWinTree.SelectEventArgs e)
@@ -322,28 +322,28 @@ namespace CustomControls
         // one stays on screen.
         this.m_dtblFunctionName.Clear();
         this.m_dtblFunctionArgs.Clear();
-        DataRow row1 = this.m_dtblFunctionName.NewRow();
-        row1[0] = (object) row[QUANOZOExpressionBuilder.CnxFuncs_Syntax].ToString();
-        this.m_dtblFunctionName.Rows.Add(row1);
-        DataRow row2 = this.m_dtblFunctionName.NewRow();
-        row2[0] = (object) row[QUANOZOExpressionBuilder.CnxFuncs_Description].ToString();
-        this.m_dtblFunctionName.Rows.Add(row2);
+        DataRow drSyntax = this.m_dtblFunctionName.NewRow();
+        drSyntax[0] = row[QUANOZOExpressionBuilder.CnxFuncs_Syntax].ToString();
+        this.m_dtblFunctionName.Rows.Add(drSyntax);
+        DataRow drDescription = this.m_dtblFunctionName.NewRow();
+        drDescription[0] = row[QUANOZOExpressionBuilder.CnxFuncs_Description].ToString();
+        this.m_dtblFunctionName.Rows.Add(drDescription);
         // This cast throws unless the Parameters column holds boxed Int32 values.
         int nParameterCount = (int) row[QUANOZOExpressionBuilder.CnxFuncs_Parameters];
         this.btnMoreValuesInFunctionArgumentsGrid.Enabled = false;
         switch (sFunctionName.ToUpper())
         {
           case "RAND":
-            DataRow row3 = this.m_dtblFunctionArgs.NewRow();
+            DataRow drFirstArg = this.m_dtblFunctionArgs.NewRow();
             // A selection in the expression box becomes the first argument, so a selected column
             // can be wrapped in the chosen function.
             if (this.txtExpression.SelectionLength > 0)
-              row3[0] = (object) this.txtExpression.SelectedText;
+              drFirstArg[0] = this.txtExpression.SelectedText;
             else
-              row3[0] = (object) "";
-            row3[1] = (object) row[QUANOZOExpressionBuilder.CnxFuncs_Parm1type].ToString();
-            row3[2] = (object) row[QUANOZOExpressionBuilder.CnxFuncs_Parm1desc].ToString();
-            this.m_dtblFunctionArgs.Rows.Add(row3);
+              drFirstArg[0] = "";
+            drFirstArg[1] = row[QUANOZOExpressionBuilder.CnxFuncs_Parm1type].ToString();
+            drFirstArg[2] = row[QUANOZOExpressionBuilder.CnxFuncs_Parm1desc].ToString();
+            this.m_dtblFunctionArgs.Rows.Add(drFirstArg);
             continue;
           case "LOCATE":
             int nLocateArg = 1;
@@ -351,21 +351,21 @@ namespace CustomControls
             // the call is built.
             while (nLocateArg <= 3)
             {
-              DataRow row4 = this.m_dtblFunctionArgs.NewRow();
+              DataRow drArg = this.m_dtblFunctionArgs.NewRow();
               if (nLocateArg == 1)
               {
                 if (this.txtExpression.SelectionLength > 0)
-                  row4[0] = (object) this.txtExpression.SelectedText;
+                  drArg[0] = this.txtExpression.SelectedText;
                 else
-                  row4[0] = (object) row["Parm" + nLocateArg.ToString() + "type"].ToString();
+                  drArg[0] = row["Parm" + nLocateArg.ToString() + "type"].ToString();
               }
               else if (nLocateArg == 3)
-                row4[0] = (object) "";
+                drArg[0] = "";
               else
-                row4[0] = (object) row["Parm" + nLocateArg.ToString() + "type"].ToString();
-              row4[1] = (object) row["Parm" + nLocateArg.ToString() + "type"].ToString();
-              row4[2] = (object) row["Parm" + nLocateArg.ToString() + "desc"].ToString();
-              this.m_dtblFunctionArgs.Rows.Add(row4);
+                drArg[0] = row["Parm" + nLocateArg.ToString() + "type"].ToString();
+              drArg[1] = row["Parm" + nLocateArg.ToString() + "type"].ToString();
+              drArg[2] = row["Parm" + nLocateArg.ToString() + "desc"].ToString();
+              this.m_dtblFunctionArgs.Rows.Add(drArg);
               ++nLocateArg;
             }
             continue;
@@ -386,19 +386,19 @@ namespace CustomControls
             int nArg = 1;
             while (nArg <= nParameterCount)
             {
-              DataRow row4 = this.m_dtblFunctionArgs.NewRow();
+              DataRow drArg = this.m_dtblFunctionArgs.NewRow();
               if (nArg == 1)
               {
                 if (this.txtExpression.SelectionLength > 0)
-                  row4[0] = (object) this.txtExpression.SelectedText;
+                  drArg[0] = this.txtExpression.SelectedText;
                 else
-                  row4[0] = (object) row["Parm" + nArg.ToString() + "type"].ToString();
+                  drArg[0] = row["Parm" + nArg.ToString() + "type"].ToString();
               }
               else
-                row4[0] = (object) row["Parm" + nArg.ToString() + "type"].ToString();
-              row4[1] = (object) row["Parm" + nArg.ToString() + "type"].ToString();
-              row4[2] = (object) row["Parm" + nArg.ToString() + "desc"].ToString();
-              this.m_dtblFunctionArgs.Rows.Add(row4);
+                drArg[0] = row["Parm" + nArg.ToString() + "type"].ToString();
+              drArg[1] = row["Parm" + nArg.ToString() + "type"].ToString();
+              drArg[2] = row["Parm" + nArg.ToString() + "desc"].ToString();
+              this.m_dtblFunctionArgs.Rows.Add(drArg);
               ++nArg;
             }
             continue;
@@ -409,12 +409,12 @@ namespace CustomControls
     private void AddFunctionFromGridToExpressionTextbox(string sFunctionName)
     {
       string strFunction = sFunctionName + " ( ";
-      string index;
+      string sFunctionUpper;
       // The null test never fails here, since ToUpper on sFunctionName either returns a string or
       // throws first; a null name throws before any switch runs.
-      if ((index = sFunctionName.ToUpper()) != null)
+      if ((sFunctionUpper = sFunctionName.ToUpper()) != null)
       {
-        switch (index)
+        switch (sFunctionUpper)
         {
           case "LOCATE":
             string strFirstArg = this.m_dtblFunctionArgs.Rows[0]["Value"].ToString();
@@ -429,14 +429,14 @@ namespace CustomControls
             break;
           case "SWITCH":
           case "DECODE":
-            int index1 = 0;
+            int nArgIndex = 0;
             // Every row but the last is written with a trailing separator; the last row is handled
             // below so that a blank final value can be omitted.
-            while (index1 < this.m_dtblFunctionArgs.Rows.Count - 1)
+            while (nArgIndex < this.m_dtblFunctionArgs.Rows.Count - 1)
             {
-              string strArg = this.m_dtblFunctionArgs.Rows[index1]["Value"].ToString();
+              string strArg = this.m_dtblFunctionArgs.Rows[nArgIndex]["Value"].ToString();
               strFunction += strArg + ", ";
-              ++index1;
+              ++nArgIndex;
             }
             string strLastArg = this.m_dtblFunctionArgs.Rows[this.m_dtblFunctionArgs.Rows.Count - 1]["Value"].ToString();
             if (strLastArg.Trim().Length > 0)
@@ -451,8 +451,7 @@ namespace CustomControls
                 // Drops the trailing ", " left by the loop, so "SWITCH ( a, b, " becomes "SWITCH (
                 // a, b"; a blank last argument is left out entirely rather than written as an
                 // empty slot.
-                string strTrimmed = strFunction.Remove(strFunction.Length - 2, strFunction.Length - (strFunction.Length - 2));
-                strFunction = strTrimmed;
+                strFunction = strFunction.Remove(strFunction.Length - 2, strFunction.Length - (strFunction.Length - 2));
               }
               break;
             }

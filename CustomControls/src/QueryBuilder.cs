@@ -201,20 +201,20 @@ namespace CustomControls
 			// The splitter leaves a strip for one row of buttons with 9 px above and below. For
 			// example, Bottom 255, button height 29 and splitter 3 put the splitter at 205.
 			int nYStart = 10;
-			int h = this.btnPreview.Height;
+			int nButtonHeight = this.btnPreview.Height;
 			int nWidth;
 			
 			//-----------------------------------------------------
 			//Adjust the button locations
 			//-----------------------------------------------------
-			this.splitContainer2.SplitterDistance = this.splitContainer2.Bottom - (9 + h + 9 + (this.splitContainer2.SplitterWidth));
+			this.splitContainer2.SplitterDistance = this.splitContainer2.Bottom - (9 + nButtonHeight + 9 + (this.splitContainer2.SplitterWidth));
 			int nHeight = this.splitContainer2.Panel2.Bottom - this.splitContainer2.SplitterDistance - this.splitContainer2.SplitterWidth;
 			int nYDelta;
 
 			// Centres the buttons vertically: a 47 px strip and 29 px buttons give a top of 9.
-			if (nHeight > h)
+			if (nHeight > nButtonHeight)
 			{
-				nYDelta = (nHeight - h) / 2;
+				nYDelta = (nHeight - nButtonHeight) / 2;
 				if (nYDelta > 0)
 				{
 					nYStart = nYDelta;
@@ -588,14 +588,14 @@ namespace CustomControls
                 string qry;                                     // declare the query string (used twice)
                 string strconnectinst32 = "HKEY_LOCAL_MACHINE\\Software\\QUANOZO Solutions\\QUANOZO"; // location of QUANOZO
                 string strdependfile = "INST32";
-                object value1;
+                object inst32Value;
                 string inst32location;
 
                 // GetValue returns null when the key is absent and "" when only the value is
                 // missing. Either way the program path then begins at "infonaut", and a failed
                 // start is reported by the catch below.
-                value1 = Microsoft.Win32.Registry.GetValue(strconnectinst32, strdependfile, "");
-                inst32location = value1 == null ? "" : value1.ToString();
+                inst32Value = Microsoft.Win32.Registry.GetValue(strconnectinst32, strdependfile, "");
+                inst32location = inst32Value == null ? "" : inst32Value.ToString();
 
                 try
                 {
