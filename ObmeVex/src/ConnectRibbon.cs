@@ -6,7 +6,6 @@ using Microsoft.Office.Tools.Ribbon;
 using ObmeVex.Forms;
 using ObmeVex.Classes;
 using CNXLicense;
-using System.Data.SqlTypes;
 
 namespace ObmeVex
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Security.Cryptography;
-using System.Data.Odbc;
 using System.Data.OleDb;
 using System.Collections.Generic;
 using Excel = Microsoft.Office.Interop.Excel;

@@ -222,16 +222,15 @@ namespace ObmeVex.Classes
                     // path.
                     if (excelRow.Columns.Count == this._ExcelWorksheet.Application.Columns.Count || excelRow.Columns.Count >= this.ColumnsInEditCount)
                     {   //Check if the row command is to delete ( value will be empty when its a new change from the editing user)
-                        bool editableColumnsAreEmpty = false;
+                        bool editableColumnHasValue = false;
                         foreach (Excel.Range cell in excelRow.Cells)
                         {
                             // The loop stops at the first non-empty cell or after the last table
                             // column, so text in cells to the right of the table does not affect
-                            // the check. The flag name reads backwards: true means a value was
-                            // found.
+                            // the check.
                             if (cell.Text != "")
                             {
-                                editableColumnsAreEmpty = true;
+                                editableColumnHasValue = true;
                                 break;
                             }
                             else
@@ -245,7 +244,7 @@ namespace ObmeVex.Classes
                         }//foreach column in row for empty check
                         // A full-width row with every table cell empty is taken to be a row the
                         // user just deleted in Excel.
-                        if (!editableColumnsAreEmpty)
+                        if (!editableColumnHasValue)
                         {
                             //user selected the row and deleted so set the changeType to delete row in the data store and add the dataStoreRow to the MessageView for removal later                            
                             int editRangeRowPosition = 2;
@@ -1059,13 +1058,13 @@ namespace ObmeVex.Classes
 
         public bool CellIsInFirstColumnNextToRange(int columnNumber, int rowNumber)
         {
-            bool celliknewTable = false;
+            bool cellIsNextToTable = false;
             // This is the column just right of the table, at or above the insert row.
             if ((columnNumber == this._LastColumnIndex + 1) && (rowNumber <= this._LastRowIndex))
             {   //This is the area we want to check for changes
-                celliknewTable = true;
+                cellIsNextToTable = true;
             }
-            return celliknewTable;
+            return cellIsNextToTable;
         }
 
         public bool RowIsForInsertValues(int nRowNumber)

@@ -1,4 +1,3 @@
-using System.Data.Odbc;
 using ObmeVex.Classes;
 
 namespace ObmeVex.Classes

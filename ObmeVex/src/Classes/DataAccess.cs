@@ -315,7 +315,7 @@ namespace ObmeVex.Classes
 
                                 int nColNum = 1;
                                 int iDataType;
-                                bool doesSQLServerRowIdExist = false;
+                                bool databaseTypeLookedUp = false;
                                 bool isSQLServerDrivenDataSource = false;
                                 foreach (DataRow schemaRow in schema.Rows)
                                 {
@@ -326,7 +326,7 @@ namespace ObmeVex.Classes
                                     // for every later column.
                                     if (iDataType == Convert.ToInt32(AddInUtilities.SQLType.SQL_TINYINT))
                                     {
-                                        if (!doesSQLServerRowIdExist)
+                                        if (!databaseTypeLookedUp)
                                         {
                                             //Get driver type from connx information tables here
                                             string serverTypeSQL = "SELECT DATABASE_TYPE FROM CONNXSCHEMA.dbo.DATABASES WHERE DATABASE_NAME='" +
@@ -338,7 +338,7 @@ namespace ObmeVex.Classes
                                             {
                                                 isSQLServerDrivenDataSource = true;
                                             }
-                                            doesSQLServerRowIdExist = true;
+                                            databaseTypeLookedUp = true;
                                         }
 
                                         if (isSQLServerDrivenDataSource)
@@ -447,8 +447,6 @@ namespace ObmeVex.Classes
         /// </summary>
         public void CreateSQLStatments(SourceTableSchema sourceTableColumns)
         {
-            //create update statement prefix -
-            string modificationWherePreClause = "WHERE ";  
             string columnQueryValues = "";
 
                 // "INSERT INTO t1 (a, b) VALUES (1, 'One');";        
@@ -458,14 +456,11 @@ namespace ObmeVex.Classes
             {
                  ColumnInSheet sourceSchemaColumn = sourceTableColumns.GetColumn(nColNum);
 
-                //For Where Clause
-                modificationWherePreClause = modificationWherePreClause + sourceSchemaColumn.ColumnName + "=?";
                 //For Insert
                 columnQueryValues += "?";
                 _sqlInsertTable += sourceSchemaColumn.ColumnName;
                 if (nColNum < sourceTableColumns.ColumnCount)
                 {
-                    modificationWherePreClause += " AND ";
                     _sqlInsertTable += ", ";
                     columnQueryValues += ", ";
                 }
@@ -857,7 +852,7 @@ namespace ObmeVex.Classes
                         break;
                     case OleDbType.SmallInt:
                         msg += "SmallInt";
-                        Int16 testSmallInt = System.Convert.ToInt16(changeParameter.Value);
+                        System.Convert.ToInt16(changeParameter.Value);
                         break;
                     case OleDbType.Integer:
                         msg += "Integer";
@@ -868,18 +863,18 @@ namespace ObmeVex.Classes
                     case OleDbType.Numeric:
                     case OleDbType.VarNumeric:
                         msg += "Decimal";
-                        decimal testDecimal = System.Convert.ToDecimal(changeParameter.Value);
+                        System.Convert.ToDecimal(changeParameter.Value);
                         break;
                     case OleDbType.Date:
                     case OleDbType.DBDate:
                     case OleDbType.DBTimeStamp:
                     case OleDbType.Filetime:
                         msg += "DateTime";
-                        DateTime testDate = System.Convert.ToDateTime(changeParameter.Value);
+                        System.Convert.ToDateTime(changeParameter.Value);
                         break;
                     case OleDbType.Double:
                         msg += "Double";
-                        double testDouble = System.Convert.ToDouble(changeParameter.Value);
+                        System.Convert.ToDouble(changeParameter.Value);
                         break;
                     // No conversion check; a time value is bound as text by GetCorrectedOleDbType.
                     case OleDbType.DBTime:
@@ -887,31 +882,31 @@ namespace ObmeVex.Classes
                         break;
                     case OleDbType.Single:
                         msg += "Single";
-                        System.Single testSingle = System.Convert.ToSingle(changeParameter.Value);
+                        System.Convert.ToSingle(changeParameter.Value);
                         break;
                     case OleDbType.TinyInt:
                         msg += "TinyInt";
-                        sbyte testTinyInt = System.Convert.ToSByte(changeParameter.Value);
+                        System.Convert.ToSByte(changeParameter.Value);
                         break;
                     case OleDbType.UnsignedTinyInt:
                         msg += "UnsignedTinyInt";
-                        byte testUnsignedTinyInt = System.Convert.ToByte(changeParameter.Value);
+                        System.Convert.ToByte(changeParameter.Value);
                         break;
                     case OleDbType.UnsignedSmallInt:
                         msg += "UnsignedSmallInt";
-                        UInt16 testUnsignedSmallInt = System.Convert.ToUInt16(changeParameter.Value);
+                        System.Convert.ToUInt16(changeParameter.Value);
                         break;
                     case OleDbType.UnsignedInt:
                         msg += "UnsignedInt";
-                        UInt32 testUnsignedInt = System.Convert.ToUInt32(changeParameter.Value);
+                        System.Convert.ToUInt32(changeParameter.Value);
                         break;
                     case OleDbType.BigInt:
                         msg += "BigInt";
-                        Int64 testBigInt64 = System.Convert.ToInt64(changeParameter.Value);
+                        System.Convert.ToInt64(changeParameter.Value);
                         break;
                     case OleDbType.UnsignedBigInt:
                         msg += "UnsignedBigInt";
-                        UInt64 testBigInt = System.Convert.ToUInt64(changeParameter.Value);
+                        System.Convert.ToUInt64(changeParameter.Value);
                         break;
                     case OleDbType.Boolean:
                         msg += "Boolean";
@@ -919,7 +914,7 @@ namespace ObmeVex.Classes
                         // case; "yes" fails.
                         try
                         {
-                            Int64 testBoolean1 = Convert.ToInt64(changeParameter.Value);
+                            Convert.ToInt64(changeParameter.Value);
                         }
                         catch
                         {

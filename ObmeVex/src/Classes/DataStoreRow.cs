@@ -75,9 +75,7 @@ namespace ObmeVex.Classes
         /// </summary>
         public void SetOriginalValue(int columnOrdinal, string value)
         {
-            int newColNumToUse = columnOrdinal - 1;
-
-            this.OriginalValues[newColNumToUse] = value;
+            this.OriginalValues[columnOrdinal - 1] = value;
         }
 
         /// <summary>

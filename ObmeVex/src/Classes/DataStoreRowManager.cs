@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using ObmeVex.Classes;
 #endregion

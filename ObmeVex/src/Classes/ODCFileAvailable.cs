@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Data.Odbc;
 using Microsoft.Win32;
-using System.Security.Permissions;
-using System.Timers;
 
 
 using System.Windows.Forms;
@@ -69,7 +66,7 @@ namespace ObmeVex.Classes
 
 
             ConnectionString = "";
-            string FULLlineOfText = "";
+            string lineOfText = "";
             int indexOfTitle;
             int indexOfEndOfTitle;
             int indexOfODCCommandType;
@@ -85,21 +82,21 @@ namespace ObmeVex.Classes
 
             // A missing file throws here; if the loop or later code throws, Close below is skipped
             // and the reader stays open.
-            StreamReader psr = new StreamReader(FilePathAndName);
-            while ((FULLlineOfText = psr.ReadLine()) != null)
+            StreamReader fileReader = new StreamReader(FilePathAndName);
+            while ((lineOfText = fileReader.ReadLine()) != null)
             {
-                int i = FULLlineOfText.ToUpper().IndexOf("<META NAME=CATALOG CONTENT=");
+                int i = lineOfText.ToUpper().IndexOf("<META NAME=CATALOG CONTENT=");
                 if (i > -1)
                 {
-                    CatalogSaved = FULLlineOfText.Substring(i + "<META NAME=CATALOG CONTENT=".Length);
+                    CatalogSaved = lineOfText.Substring(i + "<META NAME=CATALOG CONTENT=".Length);
                     // trim off the last "
                     if (CatalogSaved.Length > 0) CatalogSaved = CatalogSaved.Remove(CatalogSaved.Length - 1);
                 }
 
-                i = FULLlineOfText.ToUpper().IndexOf("<META NAME=SCHEMA CONTENT=");
+                i = lineOfText.ToUpper().IndexOf("<META NAME=SCHEMA CONTENT=");
                 if (i > -1)
                 {
-                    SchemaSaved = FULLlineOfText.Substring(i + "<META NAME=SCHEMA CONTENT=".Length);
+                    SchemaSaved = lineOfText.Substring(i + "<META NAME=SCHEMA CONTENT=".Length);
                     // trim off the last "
                     if (SchemaSaved.Length > 0) SchemaSaved = SchemaSaved.Remove(SchemaSaved.Length - 1);
                 }
@@ -110,13 +107,13 @@ namespace ObmeVex.Classes
                 {
                     if (!gettingDescription)
                     {
-                        int indexStart = FULLlineOfText.ToUpper().IndexOf("<O:DESCRIPTION>");
+                        int indexStart = lineOfText.ToUpper().IndexOf("<O:DESCRIPTION>");
                         // Found Description Start?
                         if (indexStart > -1)
                         {
                             gettingDescription = true;
                             // Description Ends on this line?
-                            int indexEnd = FULLlineOfText.ToUpper().IndexOf("</O:DESCRIPTION>");
+                            int indexEnd = lineOfText.ToUpper().IndexOf("</O:DESCRIPTION>");
                             int startStringLength = indexStart + "<O:DESCRIPTION>".Length;
                             // Yes Description Ends on this line
                             if (indexEnd > -1)
@@ -124,15 +121,15 @@ namespace ObmeVex.Classes
                                 gettingDescription = false;
                                 if (indexEnd > startStringLength)
                                 {
-                                    Description = FULLlineOfText.Substring(startStringLength, indexEnd - startStringLength);
+                                    Description = lineOfText.Substring(startStringLength, indexEnd - startStringLength);
                                 }
                             }
                             // no end of Description, continue to get rest of Description
                             else
                             {
-                                if (startStringLength < FULLlineOfText.Length - 1)
+                                if (startStringLength < lineOfText.Length - 1)
                                 {
-                                    Description = FULLlineOfText.Substring(startStringLength);
+                                    Description = lineOfText.Substring(startStringLength);
                                     // Line breaks inside a multi-line value become single spaces.
                                     Description = Description.TrimEnd('\r', '\n') + " ";
                                 }
@@ -141,54 +138,54 @@ namespace ObmeVex.Classes
                     }
                     else
                     {
-                        int indexEnd = FULLlineOfText.ToUpper().IndexOf("</O:DESCRIPTION>");
+                        int indexEnd = lineOfText.ToUpper().IndexOf("</O:DESCRIPTION>");
                         // yes! Description Ends on this line
                         if (indexEnd > -1)
                         {
-                            Description = Description + FULLlineOfText.Substring(0, indexEnd);
+                            Description = Description + lineOfText.Substring(0, indexEnd);
                             gettingDescription = false;
                         }
                         else
                         {
-                            Description = Description + FULLlineOfText;
+                            Description = Description + lineOfText;
                             Description = Description.TrimEnd('\r', '\n') + " ";
                         }
                     }
                 }
 
-                i = FULLlineOfText.ToUpper().IndexOf("<ODC:ALWAYSUSECONNECTIONFILE/>");
+                i = lineOfText.ToUpper().IndexOf("<ODC:ALWAYSUSECONNECTIONFILE/>");
                 if (i > -1)
                 {
                     AlwaysUseConnectionFile = true;
                 }
 
-                indexOfTitle = FULLlineOfText.IndexOf("<title>");
+                indexOfTitle = lineOfText.IndexOf("<title>");
                 if (indexOfTitle > -1)
                 {
-                    indexOfEndOfTitle = FULLlineOfText.IndexOf("</title>");
+                    indexOfEndOfTitle = lineOfText.IndexOf("</title>");
                     if (indexOfEndOfTitle > -1 && indexOfEndOfTitle > indexOfTitle)
                     {
                         // Takes everything between <title> and </title>.
-                        FriendlyName = FULLlineOfText.Substring(indexOfTitle + "<title>".Length, indexOfEndOfTitle - (indexOfTitle + "<title>".Length));
+                        FriendlyName = lineOfText.Substring(indexOfTitle + "<title>".Length, indexOfEndOfTitle - (indexOfTitle + "<title>".Length));
                     }
                 }
 
                 // Case-sensitive check for this provider name anywhere in the file.
-                i = FULLlineOfText.IndexOf("CONNXOLEDB.1");
+                i = lineOfText.IndexOf("CONNXOLEDB.1");
                 if (i > -1)
                 {
                     QUANOZOConnStringFound = true;
                 }
 
 
-                indexOfODCCommandType = FULLlineOfText.IndexOf("<odc:CommandType>");
+                indexOfODCCommandType = lineOfText.IndexOf("<odc:CommandType>");
                 if (indexOfODCCommandType > -1)
                 {
-                    indexOfEndOfCommandType = FULLlineOfText.IndexOf("</odc:CommandType>");
-                    int commandTypeIXs = indexOfODCCommandType + "<odc:CommandType>".Length;
-                    if (indexOfEndOfCommandType > -1 && indexOfEndOfCommandType > commandTypeIXs)
+                    indexOfEndOfCommandType = lineOfText.IndexOf("</odc:CommandType>");
+                    int commandTypeStart = indexOfODCCommandType + "<odc:CommandType>".Length;
+                    if (indexOfEndOfCommandType > -1 && indexOfEndOfCommandType > commandTypeStart)
                     {
-                        CommandType = FULLlineOfText.Substring(commandTypeIXs, indexOfEndOfCommandType - commandTypeIXs);
+                        CommandType = lineOfText.Substring(commandTypeStart, indexOfEndOfCommandType - commandTypeStart);
                     }
                 }
 
@@ -196,27 +193,27 @@ namespace ObmeVex.Classes
                 {
                     if (!gettingCommandText)
                     {
-                        indexOfODCCommandText = FULLlineOfText.IndexOf("<odc:CommandText>");
+                        indexOfODCCommandText = lineOfText.IndexOf("<odc:CommandText>");
                         if (indexOfODCCommandText > -1)
                         {
                             gettingCommandText = true;
 
-                            indexOfEndOfCommandText = FULLlineOfText.IndexOf("</odc:CommandText>");
+                            indexOfEndOfCommandText = lineOfText.IndexOf("</odc:CommandText>");
                             if (indexOfEndOfCommandText > -1)
                             {
                                 gettingCommandText = false;
-                                int commandIXs = indexOfODCCommandText + "<odc:CommandText>".Length;
-                                if (indexOfEndOfCommandText > commandIXs)
+                                int commandTextStart = indexOfODCCommandText + "<odc:CommandText>".Length;
+                                if (indexOfEndOfCommandText > commandTextStart)
                                 {
-                                    CommandText = FULLlineOfText.Substring(commandIXs, indexOfEndOfCommandText - commandIXs);
+                                    CommandText = lineOfText.Substring(commandTextStart, indexOfEndOfCommandText - commandTextStart);
                                 }
                             }
                             else
                             {
-                                int commandIXs = indexOfODCCommandText + "<odc:CommandText>".Length;
-                                if (indexOfODCCommandText < FULLlineOfText.Length - 1)
+                                int commandTextStart = indexOfODCCommandText + "<odc:CommandText>".Length;
+                                if (indexOfODCCommandText < lineOfText.Length - 1)
                                 {
-                                    CommandText = FULLlineOfText.Substring(commandIXs);
+                                    CommandText = lineOfText.Substring(commandTextStart);
                                     CommandText = CommandText.TrimEnd('\r', '\n') + " ";
                                 }
                             }
@@ -224,15 +221,15 @@ namespace ObmeVex.Classes
                     }
                     else
                     {
-                        indexOfEndOfCommandText = FULLlineOfText.IndexOf("</odc:CommandText>");
+                        indexOfEndOfCommandText = lineOfText.IndexOf("</odc:CommandText>");
                         if (indexOfEndOfCommandText > -1)
                         {
-                            CommandText = CommandText + FULLlineOfText.Substring(0, indexOfEndOfCommandText);
+                            CommandText = CommandText + lineOfText.Substring(0, indexOfEndOfCommandText);
                             gettingCommandText = false;
                         }
                         else
                         {
-                            CommandText = CommandText + FULLlineOfText;
+                            CommandText = CommandText + lineOfText;
                             CommandText = CommandText.TrimEnd('\r', '\n') + " ";
                         }
                     }
@@ -246,26 +243,26 @@ namespace ObmeVex.Classes
                 {
                     if (!gettingConnString)
                     {
-                        indexOfODCConnectionString = FULLlineOfText.IndexOf("<odc:ConnectionString>");
+                        indexOfODCConnectionString = lineOfText.IndexOf("<odc:ConnectionString>");
                         if (indexOfODCConnectionString > -1)
                         {
                             gettingConnString = true;
 
-                            indexOfEndOfConnectionString = FULLlineOfText.IndexOf("</odc:ConnectionString>");
+                            indexOfEndOfConnectionString = lineOfText.IndexOf("</odc:ConnectionString>");
                             if (indexOfEndOfConnectionString > -1)
                             {
                                 gettingConnString = false;
 
-                                int connODCIXs = indexOfODCConnectionString + "<odc:ConnectionString>".Length;
-                                if (indexOfEndOfConnectionString > connODCIXs)
+                                int connectionStringStart = indexOfODCConnectionString + "<odc:ConnectionString>".Length;
+                                if (indexOfEndOfConnectionString > connectionStringStart)
                                 {
-                                    ConnectionString = FULLlineOfText.Substring(connODCIXs, indexOfEndOfConnectionString - connODCIXs);
+                                    ConnectionString = lineOfText.Substring(connectionStringStart, indexOfEndOfConnectionString - connectionStringStart);
                                 }
                                 else
                                 {
                                     // Connection string is not valid format
                                     _ConnectionStringIsValid = false;
-                                    _ConnectionStringErrorMessage = _ConnectionStringErrorMessage + "Error retrieving connection string (<odc:ConnectionString>) from odc file.  Line: \n\n" + FULLlineOfText;
+                                    _ConnectionStringErrorMessage = _ConnectionStringErrorMessage + "Error retrieving connection string (<odc:ConnectionString>) from odc file.  Line: \n\n" + lineOfText;
                                     // Ends reading at once, so no tags after the connection string
                                     // are read.
                                     break;
@@ -273,10 +270,10 @@ namespace ObmeVex.Classes
                             }
                             else
                             {
-                                int connODCIXs = indexOfODCConnectionString + "<odc:ConnectionString>".Length;
-                                if (indexOfODCConnectionString < FULLlineOfText.Length - 1)
+                                int connectionStringStart = indexOfODCConnectionString + "<odc:ConnectionString>".Length;
+                                if (indexOfODCConnectionString < lineOfText.Length - 1)
                                 {
-                                    ConnectionString = FULLlineOfText.Substring(connODCIXs);
+                                    ConnectionString = lineOfText.Substring(connectionStringStart);
                                     // Unlike command text, continued connection string lines are
                                     // joined with no space, so a string split mid-value joins back
                                     // up whole.
@@ -287,15 +284,15 @@ namespace ObmeVex.Classes
                     }
                     else
                     {
-                        indexOfEndOfConnectionString = FULLlineOfText.IndexOf("</odc:ConnectionString>");
+                        indexOfEndOfConnectionString = lineOfText.IndexOf("</odc:ConnectionString>");
                         if (indexOfEndOfConnectionString > -1)
                         {
-                            ConnectionString = ConnectionString + FULLlineOfText.Substring(0, indexOfEndOfConnectionString);
+                            ConnectionString = ConnectionString + lineOfText.Substring(0, indexOfEndOfConnectionString);
                             gettingConnString = false;
                         }
                         else
                         {
-                            ConnectionString = ConnectionString + FULLlineOfText;
+                            ConnectionString = ConnectionString + lineOfText;
                             ConnectionString = ConnectionString.TrimEnd('\r', '\n');
                         }
                     }
@@ -342,7 +339,7 @@ namespace ObmeVex.Classes
                 TableSaved = "";
             }
 
-            psr.Close();
+            fileReader.Close();
         }
 
         /// <summary>
@@ -356,7 +353,7 @@ namespace ObmeVex.Classes
             GetInformationFromConnectionString(connectionString, ref DataDictionaryPathAndName, ref Username, ref Password, true);
              ConnectionString = "Provider=CONNXOLEDB.1;Persist Security Info=True;Data Source=" + 
                                  DataDictionaryPathAndName + ";Prompt=2;Persist Security Info=True;APPLICATION=ONDEMAND;Mode=ReadWrite;UID=" + 
-                                 Username.ToString() + ";PWD=" +  Password + ";";
+                                 Username + ";PWD=" +  Password + ";";
 
         }
 

@@ -1,6 +1,4 @@
 using System;
-using System.Security.Cryptography;
-using System.Data.Odbc;
 using System.Windows.Forms;
 
 using Microsoft.Office.Interop.Excel;

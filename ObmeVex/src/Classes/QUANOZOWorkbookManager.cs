@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ObmeVex.Classes;
-using System.Data.Odbc;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Excel = Microsoft.Office.Interop.Excel;
@@ -39,11 +38,11 @@ namespace ObmeVex.Classes
         {
             bool workbookIDFound = false;
             int counter = 0;
-            foreach (QUANOZOWorkbook ctmd in _Workbooks)
+            foreach (QUANOZOWorkbook workbook in _Workbooks)
             {
-                if (ctmd.WorkbookID == workbookID)
+                if (workbook.WorkbookID == workbookID)
                 {
-                    _CurrentQUANOZOWorkbook = ctmd;
+                    _CurrentQUANOZOWorkbook = workbook;
                     workbookIDFound = true;
                     break;
                 }
@@ -67,18 +66,18 @@ namespace ObmeVex.Classes
         /// </summary>
         public void RemoveWorkbook(int workbookID)
         {
-            QUANOZOWorkbook ctmdToRemove = null;
-            foreach (QUANOZOWorkbook ctmd in _Workbooks)
+            QUANOZOWorkbook workbookToRemove = null;
+            foreach (QUANOZOWorkbook workbook in _Workbooks)
             {
-                if (ctmd.WorkbookID == workbookID)
+                if (workbook.WorkbookID == workbookID)
                 {
-                    ctmdToRemove = ctmd;
+                    workbookToRemove = workbook;
                     break;
                 }
             }
-            if (ctmdToRemove != null)
+            if (workbookToRemove != null)
             {
-                _Workbooks.Remove(ctmdToRemove);
+                _Workbooks.Remove(workbookToRemove);
             }
         }
 
@@ -88,11 +87,11 @@ namespace ObmeVex.Classes
         public QUANOZOWorkbook QUANOZOWorkbookByID(int workbookID)
         {
             QUANOZOWorkbook returnValue = null;
-            foreach (QUANOZOWorkbook ctmd in _Workbooks)
+            foreach (QUANOZOWorkbook workbook in _Workbooks)
             {
-                if (ctmd.WorkbookID == workbookID)
+                if (workbook.WorkbookID == workbookID)
                 {
-                    returnValue = ctmd;
+                    returnValue = workbook;
                     break;
                 }
             }

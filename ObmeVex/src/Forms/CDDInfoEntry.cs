@@ -990,7 +990,6 @@ namespace ObmeVex.Forms
         /// </summary>
         private void SetdgrdDatabaseAndTableListColumnWidths()
         {
-            int iScrollBarWidth = SystemInformation.VerticalScrollBarWidth;
             int iWidthForOnlyTableAndDatabase = dgrdDatabaseAndTableList.Width - 21;
             this.dgrdDatabaseAndTableList.Columns[0].Width = iWidthForOnlyTableAndDatabase / 2;
             this.dgrdDatabaseAndTableList.Columns[1].Width = iWidthForOnlyTableAndDatabase / 4;
@@ -1113,10 +1112,10 @@ namespace ObmeVex.Forms
                             if (_ODCToBeUsedForEditing == true)
                             {
                                 ObmeVex.Classes.DataAccess clsDataAccess = new Classes.DataAccess(false);
-                                string sSuccessMessage = "";
+                                string tableNameThatCanBeUsedForEdit = "";
                                 // For an editing ODC the statement must also pass
                                 // ODCFileCanBeUsedForEdit on the same connection string.
-                                if (clsDataAccess.ODCFileCanBeUsedForEdit(m_connOleDb.ConnectionString, sSQLstatement, ref sSuccessMessage) == false)
+                                if (clsDataAccess.ODCFileCanBeUsedForEdit(m_connOleDb.ConnectionString, sSQLstatement, ref tableNameThatCanBeUsedForEdit) == false)
                                 {
                                     strErrVal = "This ODC Connection cannot be used for editing data, odc connections must contain only one table and cannot have aggregates.";
                                     blnReturnVal = false;
@@ -1379,10 +1378,10 @@ namespace ObmeVex.Forms
                 }
 
                 DataTable dtblQBTables = new DataTable();
-                dtblQBTables.Columns.Add("TABLE_CATALOG", System.Type.GetType("System.String"));
-                dtblQBTables.Columns.Add("TABLE_SCHEMA", System.Type.GetType("System.String"));
-                dtblQBTables.Columns.Add("TABLE_NAME", System.Type.GetType("System.String"));
-                dtblQBTables.Columns.Add("TABLE_TYPE", System.Type.GetType("System.String"));
+                dtblQBTables.Columns.Add("TABLE_CATALOG", typeof(string));
+                dtblQBTables.Columns.Add("TABLE_SCHEMA", typeof(string));
+                dtblQBTables.Columns.Add("TABLE_NAME", typeof(string));
+                dtblQBTables.Columns.Add("TABLE_TYPE", typeof(string));
 
                 DataRow drwNewQBTables;
 
@@ -1396,67 +1395,57 @@ namespace ObmeVex.Forms
                     dtblQBTables.Rows.Add(drwNewQBTables);
                 }
 
+                DataView dvwTables = new DataView(dtblQBTables);
+
+                // Size and position default to 813 wide by 701 high at 0,0 until the first
+                // close writes them.
+                int iHeight = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderHeight, 701));
+                int iWidth = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderWidth, 813));
+                int iLeft = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderLeft, 0));
+                int iTop = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderTop, 0));
+                Point ptFormLocation = new Point(iLeft, iTop);
+
+                int iLastShowSystemTablesSetting = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.QueryBuilderShowSystemTables, 0));
+                bool blnShowSystemTables = false;
+                if (iLastShowSystemTablesSetting > 0)
                 {
-                    DataView dvwTables = new DataView(dtblQBTables);
-
-                    {
-                        // Size and position default to 813 wide by 701 high at 0,0 until the first
-                        // close writes them.
-                        int iHeight = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderHeight, 701));
-                        int iWidth = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderWidth, 813));
-                        int iLeft = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderLeft, 0));
-                        int iTop = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderTop, 0));
-                        Point ptFormLocation = new Point(iLeft, iTop);
-
-                        {
-                            int iLastShowSystemTablesSetting = Convert.ToInt32(Registry.GetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.QueryBuilderShowSystemTables, 0));
-                            { 
-                                bool blnShowSystemTables = false;
-                                if (iLastShowSystemTablesSetting > 0)
-                                {
-                                    blnShowSystemTables = true;
-                                }
-
-                                {
-                                    // Receives the full connection string, including the typed
-                                    // user name and password, whatever the save-password box says.
-                                    CustomControls.QueryBuilder qbQuery = new CustomControls.QueryBuilder(m_dvwColumns, dvwTables, txtSQLStatement.Text, ptFormLocation, iHeight, iWidth, m_stringBaseOleDbConnection + m_stringConnInfoOleDbConnection, blnShowSystemTables);
-                                    
-                                    qbQuery.SetQueryBuilderForExcelAddIn(this.Text, "TABLE_CATALOG", "TABLE_SCHEMA");
-
-                                    qbQuery.ShowDialog(this);
-                                     
-                                    // Cancelling keeps the old statement text, but size, position
-                                    // and the system-table setting are still saved below.
-                                    if (qbQuery.QueryCancelled == false)
-                                    { 
-                                        txtSQLStatement.Text = qbQuery.SQLString;
-                                    }
-
-                                    blnShowSystemTables = qbQuery.ShowSystemTables;
-                                    iLastShowSystemTablesSetting = 0;
-                                    if (blnShowSystemTables == true)
-                                    {
-                                        iLastShowSystemTablesSetting = 1;
-                                    }
-
-                                    ptFormLocation = qbQuery.Location;
-
-                                    // int values are written as DWORD, which Convert.ToInt32 reads
-                                    // back above.
-                                    Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderHeight, qbQuery.Height);
-                                    Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderWidth, qbQuery.Width);
-                                    Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderLeft, ptFormLocation.X);
-                                    Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderTop, ptFormLocation.Y);
-                                    Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.QueryBuilderShowSystemTables, iLastShowSystemTablesSetting);
-
-                                    qbQuery.Close();
-                                    qbQuery.Dispose();
-                                }
-                            }
-                        }
-                    }
+                    blnShowSystemTables = true;
                 }
+
+                // Receives the full connection string, including the typed
+                // user name and password, whatever the save-password box says.
+                CustomControls.QueryBuilder qbQuery = new CustomControls.QueryBuilder(m_dvwColumns, dvwTables, txtSQLStatement.Text, ptFormLocation, iHeight, iWidth, m_stringBaseOleDbConnection + m_stringConnInfoOleDbConnection, blnShowSystemTables);
+                
+                qbQuery.SetQueryBuilderForExcelAddIn(this.Text, "TABLE_CATALOG", "TABLE_SCHEMA");
+
+                qbQuery.ShowDialog(this);
+                 
+                // Cancelling keeps the old statement text, but size, position
+                // and the system-table setting are still saved below.
+                if (qbQuery.QueryCancelled == false)
+                { 
+                    txtSQLStatement.Text = qbQuery.SQLString;
+                }
+
+                blnShowSystemTables = qbQuery.ShowSystemTables;
+                iLastShowSystemTablesSetting = 0;
+                if (blnShowSystemTables == true)
+                {
+                    iLastShowSystemTablesSetting = 1;
+                }
+
+                ptFormLocation = qbQuery.Location;
+
+                // int values are written as DWORD, which Convert.ToInt32 reads
+                // back above.
+                Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderHeight, qbQuery.Height);
+                Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderWidth, qbQuery.Width);
+                Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderLeft, ptFormLocation.X);
+                Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.FormQueryBuilderTop, ptFormLocation.Y);
+                Registry.SetValue(RegistryKeyPath.HCUExcelAddInLocation, RegistryKeyName.QueryBuilderShowSystemTables, iLastShowSystemTablesSetting);
+
+                qbQuery.Close();
+                qbQuery.Dispose();
             }
             catch(Exception err)
             {
@@ -1476,17 +1465,13 @@ namespace ObmeVex.Forms
             dtblSourceColumns.Columns.Add("DataDbType", typeof(int));
             dtblSourceColumns.Columns.Add("IS_NULLABLE", typeof(bool));
 
-            Object SQLDBType;
-            int iSQLDataTypeOnly;
             QueryBuilder.Sql_DataTypes SqlDataType;
 
             string sTestNullable;
 
             foreach (DataRow drSchemaRow in dtblSourceColumns.Rows)
             {
-                SQLDBType = drSchemaRow["DATA_TYPE"];
-                iSQLDataTypeOnly = Convert.ToInt32(SQLDBType);
-                SqlDataType = (QueryBuilder.Sql_DataTypes)iSQLDataTypeOnly;
+                SqlDataType = (QueryBuilder.Sql_DataTypes)Convert.ToInt32(drSchemaRow["DATA_TYPE"]);
                 drSchemaRow["DataDbType"] = ConvertSQLDataTypeToSystemDBType(SqlDataType);
 
                 //Set Actual IsNullable boolean value
@@ -1511,8 +1496,7 @@ namespace ObmeVex.Forms
         /// </summary>
         private DbType ConvertSQLDataTypeToSystemDBType(QueryBuilder.Sql_DataTypes nSQLDataType)
         {
-            DbType dbtypeReturnVal = new DbType();
-            dbtypeReturnVal = DbType.Object;
+            DbType dbtypeReturnVal = DbType.Object;
             switch (nSQLDataType)
             {
                 //Alphanumeric types

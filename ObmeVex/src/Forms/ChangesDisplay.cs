@@ -110,8 +110,7 @@ namespace ObmeVex.Forms
 
         // this allows the form to load asynchronously
         // so we can display the non spinning loader
-        private void LoadChangesDisplayForm(Object myObject,
-                                EventArgs myEventArgs)
+        private void LoadChangesDisplayForm(Object sender, EventArgs e)
         {
             // Stopping and disposing on the first tick makes the setup run only once.
             loadTimer.Stop();
@@ -152,8 +151,8 @@ namespace ObmeVex.Forms
             bool bFailureInExecution = false;
             bool bCommittedAtLeastOneStatement = false;
             bool bSkipped = false;
-            string sTemp;
-            string sErrorMessageTemp;
+            string sChangeResult;
+            string sErrorMessage;
             List<int> listAllStatementsJustCommitted = new List<int>();
 
             // In all-or-nothing mode one transaction wraps the whole loop. After the loop it is
@@ -166,23 +165,23 @@ namespace ObmeVex.Forms
 
             foreach (DataRow dataRow in _MessagesDataTable.Rows)
             {
-                sTemp = "";
-                sErrorMessageTemp = "";
+                sChangeResult = "";
+                sErrorMessage = "";
 
                 // Skip and ChangeHasBeenCommitted must hold booleans, because Convert.ToBoolean
                 // throws on DBNull.
                 if (Convert.ToBoolean(dataRow["ChangeHasBeenCommitted"]) == true)
                 {
                     // Skip this SQL table change.
-                    sTemp = "Skipped, previously committed.";
-                    sErrorMessageTemp = "";
+                    sChangeResult = "Skipped, previously committed.";
+                    sErrorMessage = "";
                 }
                 else if (Convert.ToBoolean(dataRow["Skip"]) == true)
                 {
                     // Skip this SQL table change.
-                    sTemp = "Skipped.";
+                    sChangeResult = "Skipped.";
                     // A skipped row keeps whatever error text it already had.
-                    sErrorMessageTemp = dataRow["ErrorMessage"].ToString();
+                    sErrorMessage = dataRow["ErrorMessage"].ToString();
                     bSkipped = true;
                 }
                 else
@@ -195,8 +194,8 @@ namespace ObmeVex.Forms
                     // The final rollback would undo them anyway.
                     if (bStopForAllCommittedOrNothing == true)
                     {
-                        sTemp = "Failed.";
-                        sErrorMessageTemp = "Did not try because a previous change failed, and it is set to commit all changes or none.";
+                        sChangeResult = "Failed.";
+                        sErrorMessage = "Did not try because a previous change failed, and it is set to commit all changes or none.";
                     }
                     else
                     {
@@ -209,10 +208,10 @@ namespace ObmeVex.Forms
                         // SendSQLChangeToDatabase fills the result and error text by reference. On
                         // success both are replaced here; on failure its text is what the row
                         // shows.
-                        if (_CurrentCONNXWorksheet.SendSQLChangeToDatabase(iSQLTableChangeID, ref sTemp, ref sErrorMessageTemp))
+                        if (_CurrentCONNXWorksheet.SendSQLChangeToDatabase(iSQLTableChangeID, ref sChangeResult, ref sErrorMessage))
                         {
-                            sTemp = "Success.";
-                            sErrorMessageTemp = "";
+                            sChangeResult = "Success.";
+                            sErrorMessage = "";
                             if (radApplyAllChangesOrNone.Checked == false)
                             { 
                                 _CurrentCONNXWorksheet.CommitTransaction();
@@ -239,8 +238,8 @@ namespace ObmeVex.Forms
                     }
                 }
 
-                dataRow["ChangeResult"] = sTemp;
-                dataRow["ErrorMessage"] = sErrorMessageTemp;
+                dataRow["ChangeResult"] = sChangeResult;
+                dataRow["ErrorMessage"] = sErrorMessage;
 
             }
 
@@ -371,15 +370,15 @@ namespace ObmeVex.Forms
                 {
                     this.Cursor = Cursors.WaitCursor;
 
-                    string SQLFileName = saveFileDialog1.FileName;
+                    string sResultsFileName = saveFileDialog1.FileName;
                     string strExtension;
-                    int iPosExtension = SQLFileName.LastIndexOf(".");
-                    strExtension = SQLFileName.Remove(0, iPosExtension);
+                    int iPosExtension = sResultsFileName.LastIndexOf(".");
+                    strExtension = sResultsFileName.Remove(0, iPosExtension);
 
                     // remove the . and extension so we can add it correctly based on the format chosen.
                     if (strExtension.Length == 4)
                     {
-                        SQLFileName = SQLFileName.Remove(iPosExtension, SQLFileName.Length - iPosExtension);
+                        sResultsFileName = sResultsFileName.Remove(iPosExtension, sResultsFileName.Length - iPosExtension);
                     }
 
                     int FilterIndex = saveFileDialog1.FilterIndex;
@@ -387,20 +386,20 @@ namespace ObmeVex.Forms
                     switch (FilterIndex)
                     {
                         case 1:
-                            SQLFileName = SQLFileName + ".csv";
+                            sResultsFileName = sResultsFileName + ".csv";
                             break;
                         case 2:
-                            SQLFileName = SQLFileName + ".txt";
+                            sResultsFileName = sResultsFileName + ".txt";
                             break;
                     }
                     // Save based on file format.
                     switch (FilterIndex)
                     {
                         case 1:
-                            this.WriteResultsCommaSeparated(SQLFileName);
+                            this.WriteResultsCommaSeparated(sResultsFileName);
                             break;
                         case 2:
-                            this.WriteResultsTabDelimited(SQLFileName);
+                            this.WriteResultsTabDelimited(sResultsFileName);
                             break;
                         // Only filter indexes 1 and 2 exist.
                         default:

@@ -221,9 +221,9 @@ namespace ObmeVex.Forms
             // Borders are cleared at the insert row as it is before the reset. After
             // ResetAllTableInformation the range is recomputed from the current InsertRowNumber,
             // and borders are redrawn only when no error came back.
-            Range dataTaskPaneRange = ws.Range[ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlLineStyleNone;
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlLineStyleNone;
+            Range insertRowRange = ws.Range[ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
+            insertRowRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlLineStyleNone;
+            insertRowRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlLineStyleNone;
             // With events off, the Clear and Refresh below raise no Excel sheet or workbook
             // events. Events are switched back on before any message is shown.
             ws.Application.EnableEvents = false;
@@ -265,11 +265,11 @@ namespace ObmeVex.Forms
             }
             else
             {
-                Range dataTaskPaneRange2 = ws.Range[ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
-                dataTaskPaneRange2.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
-                dataTaskPaneRange2.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
-                dataTaskPaneRange2.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
-                dataTaskPaneRange2.Borders[XlBordersIndex.xlEdgeTop].Weight = XlBorderWeight.xlMedium;
+                Range newInsertRowRange = ws.Range[ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, 1], ws.Cells[_WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber, _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber]];
+                newInsertRowRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
+                newInsertRowRange.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
+                newInsertRowRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
+                newInsertRowRange.Borders[XlBordersIndex.xlEdgeTop].Weight = XlBorderWeight.xlMedium;
             }
         }
 
@@ -582,33 +582,34 @@ namespace ObmeVex.Forms
             //Turn on the data edit pane and select the currently loaded friendly name
             ShowDataTaskPaneInEditMode(false);
 
-            // n1 is the insert row and n2 the last column, both 1-based. For example, n1 = 12 and
-            // n2 = 5 give the bordered range A12:E12.
-            int n1 = _WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber;
-            int n2 = _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber;
+            // Both are 1-based. For example, insertRow = 12 and lastColumn = 5 give the bordered
+            // range A12:E12.
+            int insertRow = _WorksheetManager.CurrentQUANOZOWorksheet.InsertRowNumber;
+            int lastColumn = _WorksheetManager.CurrentQUANOZOWorksheet.LastColumnNumber;
 
-            Range dataTaskPaneRange = ws.Range[ws.Cells[n1, 1], ws.Cells[n1, n2]];
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
-            dataTaskPaneRange.Borders[XlBordersIndex.xlEdgeTop].Weight = XlBorderWeight.xlMedium;
+            Range insertRowRange = ws.Range[ws.Cells[insertRow, 1], ws.Cells[insertRow, lastColumn]];
+            insertRowRange.Borders[XlBordersIndex.xlEdgeBottom].LineStyle = XlLineStyle.xlContinuous;
+            insertRowRange.Borders[XlBordersIndex.xlEdgeBottom].Weight = XlBorderWeight.xlMedium;
+            insertRowRange.Borders[XlBordersIndex.xlEdgeTop].LineStyle = XlLineStyle.xlContinuous;
+            insertRowRange.Borders[XlBordersIndex.xlEdgeTop].Weight = XlBorderWeight.xlMedium;
 
             //Walk the columns checking the data type to find date and timestamp which need to be formatted for dates
-            for (int i = 1; i <= n2; i++)
+            for (int i = 1; i <= lastColumn; i++)
             {
                 if (_WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_DATE ||
                     _WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_TYPE_DATE)
                 {
-                    // Cells[1, i] is relative to the one-row range, so it addresses row n1, column
-                    // i. EntireColumn then formats the header and all data rows of that column.
-                    dataTaskPaneRange.Cells[1, i].EntireColumn.NumberFormat = this.ShortDateStringLocalized(ws);
+                    // Cells[1, i] is relative to the one-row range, so it addresses row insertRow,
+                    // column i. EntireColumn then formats the header and all data rows of that
+                    // column.
+                    insertRowRange.Cells[1, i].EntireColumn.NumberFormat = this.ShortDateStringLocalized(ws);
                 }
 
                 else if (_WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_TYPE_TIMESTAMP ||
                     _WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_SS_TIMESTAMPOFFSET)
                 {
                     // In an Excel number format, "MM" right after "HH" means minutes, not month.
-                    dataTaskPaneRange.Cells[1, i].EntireColumn.NumberFormat = this.ShortDateStringLocalized(ws) + " HH:MM:SS";
+                    insertRowRange.Cells[1, i].EntireColumn.NumberFormat = this.ShortDateStringLocalized(ws) + " HH:MM:SS";
 
                 }
 
@@ -616,13 +617,13 @@ namespace ObmeVex.Forms
                     _WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_TYPE_TIME ||
                     _WorksheetManager.CurrentQUANOZOWorksheet.ColumnANSIDataType(i) == AddInUtilities.SQLType.SQL_SS_TIME2)
                 {
-                    dataTaskPaneRange.Cells[1, i].EntireColumn.NumberFormat = "HH:MM:SS";
+                    insertRowRange.Cells[1, i].EntireColumn.NumberFormat = "HH:MM:SS";
                 }
             }
 
             // Protection is applied only after all formatting and borders are in place, and it
-            // uses the same insert row n1.
-            _WorksheetManager.CurrentQUANOZOWorksheet.ProtectAndLockCells(ws, n1);
+            // uses the same insertRow.
+            _WorksheetManager.CurrentQUANOZOWorksheet.ProtectAndLockCells(ws, insertRow);
         }
 
         #endregion Worksheet Related
@@ -905,10 +906,10 @@ namespace ObmeVex.Forms
 
         private void DataTaskPane_Resize(object sender, EventArgs e)
         {
-            int iTmp = this.Height;
+            int paneHeight = this.Height;
             // Below 400 px the header picture is hidden; above 530 px it is shown again. The gap
             // between the two keeps small resizes from toggling it. A zero height is ignored.
-            if (pictureBox1.Visible && iTmp > 0 && iTmp < 400)
+            if (pictureBox1.Visible && paneHeight > 0 && paneHeight < 400)
             {
                 this.splitTopLevelWithHeader.FixedPanel = FixedPanel.None;
                 this.splitTopLevelWithHeader.IsSplitterFixed = false;
@@ -922,7 +923,7 @@ namespace ObmeVex.Forms
                 pictureBox1.Height = 1;
             }
 
-            if (!pictureBox1.Visible && iTmp > 530)
+            if (!pictureBox1.Visible && paneHeight > 530)
             {
                 pictureBox1.Visible = true;
                 pictureBox1.Height = 129;

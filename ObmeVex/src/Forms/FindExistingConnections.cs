@@ -97,13 +97,13 @@ namespace ObmeVex.Forms
             // Only the top folder is searched. On Windows a three-letter extension pattern also
             // matches longer extensions that begin with it.
             sODCFiles = System.IO.Directory.GetFiles(_sDefaultODCPath, "*.odc");
-            foreach (string Filepn in sODCFiles)
+            foreach (string sODCFile in sODCFiles)
             {
-                ObmeVex.Classes.ODCFileAvailable of = new ObmeVex.Classes.ODCFileAvailable(Filepn);
+                ObmeVex.Classes.ODCFileAvailable odcFile = new ObmeVex.Classes.ODCFileAvailable(sODCFile);
                 //only add connections with a CONNX ConnectionString and a Friendly Name
-                if (of.FriendlyName.Length > 0 && of.QUANOZOConnStringFound)
+                if (odcFile.FriendlyName.Length > 0 && odcFile.QUANOZOConnStringFound)
                 {
-                    lstFriendlyNames.Items.Add(of);
+                    lstFriendlyNames.Items.Add(odcFile);
                 }
             }
         }
