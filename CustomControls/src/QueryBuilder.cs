@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.Data.Odbc;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
