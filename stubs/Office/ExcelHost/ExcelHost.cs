@@ -71,7 +71,7 @@ namespace ExcelHost
         private readonly Host _host;
         private readonly FlowLayoutPanel _ribbon = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 110 };
         private readonly Panel _paneArea = new Panel { Dock = DockStyle.Right, Width = 330, Visible = false };
-        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, VirtualMode = true, RowCount = 100, ColumnCount = 12, AllowUserToAddRows = false, SelectionMode = DataGridViewSelectionMode.RowHeaderSelect };
+        private readonly DataGridView _grid = new DataGridView { Dock = DockStyle.Fill, VirtualMode = true, RowCount = 100, ColumnCount = 12, AllowUserToAddRows = false, AllowUserToDeleteRows = false, SelectionMode = DataGridViewSelectionMode.RowHeaderSelect };
         private readonly TabControl _sheets = new TabControl { Dock = DockStyle.Bottom, Height = 24 };
         private readonly Timer _sync = new Timer { Interval = 250 };
 
